@@ -4,6 +4,10 @@ using UnityEngine;
 [Serializable]
 public partial class kupdonus : MonoBehaviour
 {
+    public float x;
+    public float y;
+    public float z;
+
     public virtual void Start()
     {
     }
