@@ -6,7 +6,8 @@ using MySql.Data.MySqlClient;
 
 public class baglanti_saglayici : MonoBehaviour 
 {
-	public string host, database, user, password;
+	// Inspector settings; a scene points them at its server.
+	public string host = "203.0.113.10", database = "kara_harekati", user = "root", password = "YOUR_DB_PASSWORD";
     string baglanti_komutu;
 
     public bool internet_durumu;
@@ -57,7 +58,7 @@ public void aktif_et()
 	}
     public void veri_isleri()
     {
-		baglanti_komutu = "Server=203.0.113.10;Database=kara_harekati;User=root;Password=YOUR_DB_PASSWORD;Pooling=";
+		baglanti_komutu = "Server=" + host + ";Database=" + database + ";User=" + user + ";Password=" + password + ";Pooling=";
         baglanti.ConnectionString = baglanti_komutu;
         baglanti = new MySqlConnection(baglanti_komutu);
         baglanti.Open();

@@ -43,7 +43,7 @@ namespace UnityEngine
 
         static void sahneyi_kur(string ad)
         {
-            foreach (GameObject n in nesneler) yok_isaretle(n);
+            foreach (GameObject n in nesneler.ToArray()) yok_isaretle(n);
             nesneler.Clear();
             betikler.Clear();
             rutinler.Clear();
