@@ -43,6 +43,11 @@ namespace UnityEngine
 
         static void sahneyi_kur(string ad)
         {
+            if (!sahneler.ContainsKey(ad))
+            {
+                Debug.Log("Scene '" + ad + "' couldn't be loaded: no builder is registered for it.");
+                return;
+            }
             foreach (GameObject n in nesneler.ToArray()) yok_isaretle(n);
             nesneler.Clear();
             betikler.Clear();
@@ -60,6 +65,12 @@ namespace UnityEngine
         {
             nesne.sahnede = false;
             foreach (Transform cocuk in nesne.transform) prefab_yap(cocuk.gameObject);
+        }
+
+        // The scene's objects, active or not, for the host's commands.
+        public static GameObject[] sahne_nesneleri()
+        {
+            return nesneler.Where(n => n.sahnede && !n.yok_edildi).ToArray();
         }
 
         public static void kare()
