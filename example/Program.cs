@@ -6,6 +6,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 public static class ornek
@@ -43,6 +44,18 @@ public static class ornek
                 case "internet":
                     Application.internetReachability = parca[1] == "on"
                         ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
+                    break;
+                case "destroy":
+                    UnityEngine.Object.Destroy(nesne(parca[1]));
+                    break;
+                case "enter":
+                    Motor.tetik_gir(nesne(parca[1]), nesne(parca[2]));
+                    break;
+                case "exit":
+                    Motor.tetik_cik(nesne(parca[1]), nesne(parca[2]));
+                    break;
+                case "touch":
+                    dokun(nesne(parca[1]), parca[2], parca.Length > 4 ? new Vector2(sayi(parca[3]), sayi(parca[4])) : Vector2.zero);
                     break;
                 case "set":
                     ayarla(nesne(parca[1]), kalan ?? "");
@@ -90,6 +103,15 @@ public static class ornek
         else if (n.GetComponent<Toggle>() is Toggle secim) secim.isOn = deger == "on" || deger == "true";
         else if (n.GetComponent<Dropdown>() is Dropdown liste) liste.value = int.Parse(deger);
         else throw new ArgumentException(n.name + " takes no value");
+    }
+
+    // A press, drag or release at that screen point, as the event system delivers it.
+    static void dokun(GameObject n, string tur, Vector2 nokta)
+    {
+        PointerEventData olay = new PointerEventData { position = nokta };
+        if (tur == "down") n.GetComponent<IPointerDownHandler>().OnPointerDown(olay);
+        else if (tur == "drag") n.GetComponent<IDragHandler>().OnDrag(olay);
+        else n.GetComponent<IPointerUpHandler>().OnPointerUp(olay);
     }
 
     public static GameObject nesne(string ad)

@@ -12,6 +12,12 @@ public static class sahneler
     {
         Motor.sahne_ekle("giris", giris);
         Motor.sahne_ekle("anamenu", anamenu);
+        for (int i = 1; i <= 8; i++)
+        {
+            Motor.sahne_ekle("asker_egitim" + i, asker_egitim);
+            Motor.sahne_ekle("tank_egitim" + i, tank_egitim);
+        }
+        for (int i = 1; i <= 10; i++) Motor.sahne_ekle("gorev" + i, gorev_sahnesi);
     }
 
     static bl_SceneLoader yukleyici()
@@ -106,5 +112,179 @@ public static class sahneler
         reklam.AddComponent<puan_ver>();
         reklam.AddComponent<tamekran>();
         bilesen<kupdonus>("kup").y = 2;
+    }
+
+    static GameObject reklam()
+    {
+        GameObject reklam_obje = nesne("Reklam Obje");
+        reklam_obje.AddComponent<puan_ver>();
+        reklam_obje.AddComponent<tamekran>();
+        return reklam_obje;
+    }
+
+    // The player: its collider, health, controller and camera look.
+    static GameObject oyuncu()
+    {
+        GameObject o = nesne("Player");
+        o.tag = "Player";
+        o.AddComponent<BoxCollider>();
+        o.AddComponent<HealthScript>();
+        o.AddComponent<FPSController>();
+        o.AddComponent<MouseLook>();
+        return o;
+    }
+
+    static void etiketli(string ad, string etiket, int adet)
+    {
+        for (int i = 1; i <= adet; i++)
+        {
+            GameObject n = nesne(ad + i);
+            n.tag = etiket;
+            n.AddComponent<BoxCollider>();
+        }
+    }
+
+    // The pause menu with in-game settings and the objects it finds.
+    static void duraklat_menusu(GameObject tuval, bl_SceneLoader sc, GameObject hud, GameObject silahlar, GameObject o, RTCCamera tank_kamera)
+    {
+        bilesen<Text>("fps", tuval);
+        bilesen<Text>("fps1", tuval);
+        arayuz<Button>("kamera_acisi_bt", tuval);
+        arayuz<Button>("kamera_acisi_bt (1)", tuval);
+        nesne("Kamera Joystick", tuval);
+        GameObject menu = nesne("duraklat_menu", tuval);
+        duraklat_menu dm = menu.AddComponent<duraklat_menu>();
+        dm.sc = sc;
+        dm.hudobje = hud;
+        dm.weapon_manager = silahlar;
+        doldur(dm, tuval);
+        kamera_hassasiyet kh = menu.AddComponent<kamera_hassasiyet>();
+        kh.karakter = o.GetComponent<FPSController>();
+        kh.mouselook = o.GetComponent<MouseLook>();
+        kh.rtccamera = tank_kamera;
+        doldur(kh, dm.ayar_panel);
+        betik<oyun_ici>(menu, dm.duraklat_panel);
+    }
+
+    // SqlObje for a mission's result, and the exp panel holding exp_kapat.
+    static GameObject gorev_sonucu(GameObject tuval)
+    {
+        GameObject exp_panel = nesne("exp_panel", tuval);
+        arayuz<Button>("exp_kapat", exp_panel);
+        ana_gorev_exp_gonder agg = sql_obje().gameObject.AddComponent<ana_gorev_exp_gonder>();
+        agg.rutbeler = dizi(23, i => new Sprite { name = "rutbe" + i });
+        doldur(agg, exp_panel);
+        bilesen<AudioSource>("telsiz_sesi");
+        return exp_panel;
+    }
+
+    static void asker_egitim()
+    {
+        bl_SceneLoader sc = yukleyici();
+        GameObject tuval = nesne("Canvas");
+        GameObject hud = nesne("HudSystem", tuval);
+        WeaponManager wm = bilesen<WeaponManager>("WeaponManager");
+        GameObject o = oyuncu();
+        etiketli("terorist", "terorist", 3);
+        GameObject alan = nesne("catisma_alani");
+        alan.AddComponent<BoxCollider>();
+        catisma_alani ca = alan.AddComponent<catisma_alani>();
+        ca.hs = o.GetComponent<HealthScript>();
+        ca.kac_saniyede_bir = 2;
+        ca.kac_can_gitsin = 5;
+        ca.wm = wm;
+        ca.birinci_silah = 1;
+        ca.ikinci_silah = 3;
+        ca.ttm = alan.AddComponent<teror_target_manager>();
+        GameObject reklam_obje = reklam();
+        gorev g = nesne("gorev", tuval).AddComponent<gorev>();
+        g.gorev_suresi = 120;
+        g.te = reklam_obje.GetComponent<tamekran>();
+        g.pv = reklam_obje.GetComponent<puan_ver>();
+        g.ca = ca;
+        g.sc = sc;
+        doldur(g, tuval);
+        can_bari cb = nesne("can_bari", tuval).AddComponent<can_bari>();
+        cb.hs = o.GetComponent<HealthScript>();
+        doldur(cb, tuval);
+        RTCCamera rc = bilesen<RTCCamera>("RTCCamera");
+        duraklat_menusu(tuval, sc, hud, wm.gameObject, o, rc);
+        Image arka = arayuz<Image>("Joystick", tuval);
+        arka.rectTransform.sizeDelta = new Vector2(300, 300);
+        arka.rectTransform.pivot = new Vector2(0, 0);
+        arayuz<Image>("topuz", arka.gameObject);
+        arka.gameObject.AddComponent<joystick>();
+        arayuz<Image>("ates_bt", tuval).gameObject.AddComponent<UIKontrol>();
+    }
+
+    static void gorev_sahnesi()
+    {
+        bl_SceneLoader sc = yukleyici();
+        GameObject tuval = nesne("Canvas");
+        GameObject hud = nesne("HudSystem", tuval);
+        WeaponManager wm = bilesen<WeaponManager>("WeaponManager");
+        GameObject o = oyuncu();
+        etiketli("terorist", "terorist", 3);
+        etiketli("asker", "asker", 2);
+        GameObject exp_panel = gorev_sonucu(tuval);
+        GameObject reklam_obje = reklam();
+        GameObject kod = nesne("Kod Obje", tuval);
+        kod.AddComponent<AudioSource>();
+        ana_gorevler ag = kod.AddComponent<ana_gorevler>();
+        ag.te = reklam_obje.GetComponent<tamekran>();
+        ag.pv = reklam_obje.GetComponent<puan_ver>();
+        ag.sc = sc;
+        ag.exp_panel = exp_panel;
+        ag.verilecek_exp = 100;
+        ag.birinci_silah = 1;
+        ag.ikinci_silah = 2;
+        doldur(ag, tuval);
+        duraklat_menusu(tuval, sc, hud, wm.gameObject, o, bilesen<RTCCamera>("RTCCamera"));
+    }
+
+    public static void tank_egitim()
+    {
+        bl_SceneLoader sc = yukleyici();
+        GameObject tuval = nesne("Canvas");
+        GameObject hud = nesne("HudSystem", tuval);
+        bl_HudManager hm = hud.AddComponent<bl_HudManager>();
+        ana_gorev_tank_hedef[] hedefler = dizi(3, i =>
+        {
+            hm.Huds.Add(new bl_HudManager.Hud());
+            GameObject h = nesne("hedef" + (i + 1));
+            h.AddComponent<BoxCollider>();
+            return h.AddComponent<ana_gorev_tank_hedef>();
+        });
+        etiketli("mermi", "tank_mermi", 1);
+        bilesen<RTCTankGunController>("MainGunGroup").ammo = 30;
+        WeaponManager wm = bilesen<WeaponManager>("WeaponManager");
+        GameObject o = oyuncu();
+        GameObject exp_panel = gorev_sonucu(tuval);
+        GameObject reklam_obje = reklam();
+        ana_tank_gorevi atg = nesne("Kod Obje", tuval).AddComponent<ana_tank_gorevi>();
+        atg.tmk = hedefler;
+        atg.gorev_suresi = 180;
+        atg.verilecek_exp = 150;
+        atg.te = reklam_obje.GetComponent<tamekran>();
+        atg.pv = reklam_obje.GetComponent<puan_ver>();
+        atg.sc = sc;
+        atg.exp_panel = exp_panel;
+        doldur(atg, tuval);
+
+        GameObject tank = nesne("Tank");
+        tank.AddComponent<BoxCollider>();
+        arac_in_bin aib = tank.AddComponent<arac_in_bin>();
+        aib.Tank = tank;
+        aib.tank_kod = tank.AddComponent<RTCTankController>();
+        aib.player = o;
+        RTCCamera rc = bilesen<RTCCamera>("tank_kamera");
+        aib.tank_kamera = rc.gameObject;
+        aib.RTCExhaust = nesne("RTCExhaust", tank);
+        Transform inis = nesne("inis_obje", tank).transform;
+        inis.position = new Vector3(4, 0, 2);
+        inis.rotation = Quaternion.Euler(0, 90, 0);
+        aib.inis_obje = inis;
+        doldur(aib, tuval);
+        duraklat_menusu(tuval, sc, hud, wm.gameObject, o, rc);
     }
 }

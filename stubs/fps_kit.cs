@@ -1,6 +1,6 @@
 // Replaces the first-person shooter asset (WeaponManager, HealthScript, ShowTexture, FPSController,
-// MouseLook): only the fields the scripts read and set, and the damage rule; no weapons, movement
-// or camera work.
+// MouseLook): only the fields the scripts read and set, the damage rule and the player's heading;
+// no weapons, movement or camera work.
 using UnityEngine;
 
 public class WeaponManager : MonoBehaviour
@@ -25,6 +25,12 @@ public class ShowTexture : MonoBehaviour { }
 public class FPSController : MonoBehaviour
 {
     public float kamera_hassasiyet_X;
+
+    // arac_in_bin sends it on leaving the tank: the player faces that heading.
+    void SetRotation(float y)
+    {
+        transform.rotation = Quaternion.Euler(0, y, 0);
+    }
 }
 
 public class MouseLook : MonoBehaviour

@@ -21,6 +21,7 @@ static class Yardimci
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1;
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        Application.systemLanguage = SystemLanguage.English;
         SystemInfo.deviceUniqueIdentifier = "test-" + Guid.NewGuid();
         gunluk = new StringWriter();
         Console.SetOut(gunluk);

@@ -34,12 +34,11 @@ namespace UnityEngine
 
         public static void sahne_ekle(string ad, Action kurucu) { sahneler[ad] = kurucu; }
 
-        // During a frame the load happens at the end of that frame; between frames, at once.
-        public static void sahne_yukle(string ad)
-        {
-            if (karede) bekleyen_sahne = ad;
-            else sahneyi_kur(ad);
-        }
+        // The host's load: at once.
+        public static void sahne_yukle(string ad) { sahneyi_kur(ad); }
+
+        // A script's load: at the end of the frame, so loadedLevelName stays for the whole call.
+        internal static void sahne_iste(string ad) { bekleyen_sahne = ad; }
 
         static void sahneyi_kur(string ad)
         {
@@ -48,6 +47,7 @@ namespace UnityEngine
                 Debug.Log("Scene '" + ad + "' couldn't be loaded: no builder is registered for it.");
                 return;
             }
+            bekleyen_sahne = null;
             foreach (GameObject n in nesneler.ToArray()) yok_isaretle(n);
             nesneler.Clear();
             betikler.Clear();
@@ -98,12 +98,7 @@ namespace UnityEngine
             yok_edilecekler.Clear();
             kare_no++;
             olcekli_zaman += Time.deltaTime;
-            if (bekleyen_sahne != null)
-            {
-                string ad = bekleyen_sahne;
-                bekleyen_sahne = null;
-                sahneyi_kur(ad);
-            }
+            if (bekleyen_sahne != null) sahneyi_kur(bekleyen_sahne);
         }
 
         // Runs frames for that many seconds of frame time, paused or not.
