@@ -163,7 +163,7 @@ namespace UnityEngine
             return new Coroutine();
         }
 
-        // Runs the coroutine to its next yield; false once it has ended.
+        // Runs the coroutine to its next yield; false once it has ended. It resumes in a later frame.
         static bool ilerlet(rutin r)
         {
             bool devam = false;
@@ -175,7 +175,7 @@ namespace UnityEngine
             }
             WaitForSeconds bekle = r.adimlar.Current as WaitForSeconds;
             r.bekle_zaman = bekle != null ? olcekli_zaman + bekle.saniye : 0;
-            r.bekle_kare = kare_no + 1;
+            r.bekle_kare = karede ? kare_no + 1 : kare_no;
             return true;
         }
 
