@@ -9,7 +9,7 @@ public static class sahne_araclari
     public static GameObject nesne(string ad, GameObject ust = null)
     {
         GameObject n = new GameObject(ad);
-        if (ust != null) n.transform.SetParent(ust.transform);
+        if (ust != null) n.transform.SetParent(ust.transform, false);
         return n;
     }
 

@@ -63,7 +63,7 @@ public class DokunmaTestleri
             arka.rectTransform.sizeDelta = new Vector2(300, 300);
             arka.rectTransform.pivot = new Vector2(0, 0);
             topuz = Yardimci.ekle<Image>("topuz");
-            topuz.transform.SetParent(arka.transform);
+            topuz.transform.SetParent(arka.transform, false);
             js = arka.gameObject.AddComponent<joystick>();
         });
         Motor.kare();

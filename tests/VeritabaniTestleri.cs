@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -183,11 +184,11 @@ public class VeritabaniTestleri
         veri_paneli();
         komut("lider_panel SetActive true");
         Motor.saniye(1);
-        Assert.Equal(0, ornek.nesne("content").transform.childCount);
+        Assert.Empty(ornek.nesne("content").transform);
         Motor.saniye(1.5f);
 
         Transform content = ornek.nesne("content").transform;
-        Assert.Equal(10, content.childCount);
+        Assert.Equal(10, content.Cast<Transform>().Count());
         Transform ilk = content.GetChild(0);
         Assert.Equal("No Name", ilk.Find("lider_ad_soyad").GetComponent<Text>().text);
         Assert.Equal("EXP : " + (en_cok + 20), ilk.Find("lider_point").GetComponent<Text>().text);

@@ -189,7 +189,7 @@ namespace UnityEngine
         {
             if (nesne is GameObject g)
             {
-                g.transform.SetParent(null);
+                g.transform.SetParent(null, true);
                 yok_isaretle(g);
                 nesneler.Remove(g);
             }

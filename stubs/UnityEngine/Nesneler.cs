@@ -40,8 +40,6 @@ namespace UnityEngine
             Motor.uyandir(kopya);
             return kopya;
         }
-
-        public override string ToString() { return name; }
     }
 
     public sealed class GameObject : Object
@@ -51,8 +49,6 @@ namespace UnityEngine
         internal bool sahnede = true;
         internal readonly List<Component> bilesenler = new List<Component>();
         readonly Transform donusum;
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name)
         {
@@ -164,7 +160,6 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return nesne; } }
         public Transform transform { get { return nesne.transform; } }
-        public string tag { get { return nesne.tag; } set { nesne.tag = value; } }
         public override string name { get { return nesne.name; } set { nesne.name = value; } }
 
         internal virtual void baglan(GameObject g) { nesne = g; }
@@ -172,8 +167,6 @@ namespace UnityEngine
         internal virtual Component kopya() { return (Component)MemberwiseClone(); }
 
         public T GetComponent<T>() { return nesne.GetComponent<T>(); }
-        public Component GetComponent(string tur) { return nesne.GetComponent(tur); }
-        public T GetComponentInChildren<T>() { return nesne.GetComponentInChildren<T>(); }
         public bool CompareTag(string etiket) { return nesne.CompareTag(etiket); }
     }
 
@@ -219,10 +212,7 @@ namespace UnityEngine
         public Quaternion rotation = Quaternion.identity;
         public Vector3 localScale = new Vector3(1, 1, 1);
 
-        public Transform parent { get { return ust; } set { SetParent(value); } }
-        public int childCount { get { return cocuklar.Count; } }
-
-        public void SetParent(Transform yeni) { SetParent(yeni, true); }
+        public Transform parent { get { return ust; } set { SetParent(value, true); } }
 
         public void SetParent(Transform yeni, bool worldPositionStays)
         {
