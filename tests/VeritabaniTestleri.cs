@@ -102,7 +102,7 @@ public class VeritabaniTestleri
         Motor.saniye(5);
         Assert.Equal("ONLINE : " + sql("select count(*) from kullanici where online_durumu=1"), yazi("count_online_txt"));
 
-        sql("update kullanici set online_durumu=1 where cihaz_id like 'test-%' and online_durumu=0 limit 1");
+        sql("insert into kullanici (cihaz_id,online_durumu) values (@p0,1)", SystemInfo.deviceUniqueIdentifier + "-2");
         Motor.saniye(30);
         Assert.Equal("ONLINE : " + sql("select count(*) from kullanici where online_durumu=1"), yazi("count_online_txt"));
     }

@@ -42,12 +42,12 @@ namespace UnityEngine
 
         static void sahneyi_kur(string ad)
         {
+            bekleyen_sahne = null;
             if (!sahneler.ContainsKey(ad))
             {
                 Debug.Log("Scene '" + ad + "' couldn't be loaded: no builder is registered for it.");
                 return;
             }
-            bekleyen_sahne = null;
             foreach (GameObject n in nesneler.ToArray()) yok_isaretle(n);
             nesneler.Clear();
             betikler.Clear();
