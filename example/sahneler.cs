@@ -63,6 +63,8 @@ public static class sahneler
         doldur(lks, am.gorev_panel);
         betik<oyun_ici>(menu, am.ayar_panel);
         betik<anamenu_ayar>(menu, am.ayar_panel);
+        // Before exp_goster_gizle: exp_sistem starts (and finds SqlObje) before the rank panel
+        // switches it off, since kupon_sistemi and veri_guncelleme call it while it is off.
         exp_sistem es = menu.AddComponent<exp_sistem>();
         es.rutbeler = dizi(23, i => new Sprite { name = "rutbe" + i });
         doldur(es, tuval);
