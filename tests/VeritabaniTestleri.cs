@@ -176,7 +176,7 @@ public class VeritabaniTestleri
     public void lider_tablosu_en_cok_exp_alan_onu_gosterir()
     {
         sahne("anamenu");
-        int en_cok = Convert.ToInt32(sql("select max(exp) from kullanici"));
+        int en_cok = Convert.ToInt32(sql("select coalesce(max(exp), 0) from kullanici"));
         for (int i = 0; i < 11; i++)
             sql("insert into kullanici (cihaz_id,ad,soyad,exp,rutbe_id) values (@p0,@p1,'Kaya',@p2,@p3)",
                 SystemInfo.deviceUniqueIdentifier + i, i == 0 ? "" : i == 1 ? "Abdurrahmangazi Mustafa" : "Ali" + i, en_cok + 20 - i, i + 1);
