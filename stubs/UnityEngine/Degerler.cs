@@ -133,9 +133,11 @@ namespace UnityEngine
 
     public static class Application
     {
-        // The host may set these: reachable, English and no scene unless it does.
+        // The host may set these: reachable and no scene unless it does; the language follows this
+        // machine's setting, as a device's does (LANG beginning with tr: Turkish, else English).
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static SystemLanguage systemLanguage = SystemLanguage.English;
+        public static SystemLanguage systemLanguage =
+            (Environment.GetEnvironmentVariable("LANG") ?? "").StartsWith("tr") ? SystemLanguage.Turkish : SystemLanguage.English;
         public static string loadedLevelName { get; internal set; } = "";
 
         public static void OpenURL(string adres) { Debug.Log("OpenURL: " + adres); }
