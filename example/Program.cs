@@ -60,6 +60,9 @@ public static class ornek
                 case "set":
                     ayarla(nesne(parca[1]), kalan ?? "");
                     break;
+                case "get":
+                    Console.WriteLine(oku(parca[1], parca[2]));
+                    break;
                 default:
                     tikla(parca[0], parca[1], kalan);
                     break;
@@ -83,16 +86,40 @@ public static class ornek
         }
     }
 
+    // A click's target: a component type's first instance in the scene, or an object by name.
+    static object hedef_bul(string hedef)
+    {
+        return Motor.sahne_nesneleri().Select(n => n.GetComponent(hedef))
+            .FirstOrDefault(c => c != null) ?? (object)nesne(hedef);
+    }
+
     // As a Button's OnClick: a public method of a component type's first instance, or of an object.
     static void tikla(string hedef, string metot, string arguman)
     {
-        object alan = Motor.sahne_nesneleri().Select(n => n.GetComponent(hedef))
-            .FirstOrDefault(c => c != null) ?? (object)nesne(hedef);
+        object alan = hedef_bul(hedef);
         MethodInfo m = alan.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
             .First(x => x.Name == metot && x.GetParameters().Length == (arguman == null ? 0 : 1));
         object[] argumanlar = arguman == null ? null
             : new[] { Convert.ChangeType(arguman, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
         m.Invoke(alan, argumanlar);
+    }
+
+    // A public field's or property's value along the path (member.member...); a vector, colour or
+    // rotation as its numbers.
+    static string oku(string hedef, string yol)
+    {
+        object deger = hedef_bul(hedef);
+        foreach (string uye in yol.Split('.'))
+        {
+            Type tur = deger.GetType();
+            FieldInfo alan = tur.GetField(uye);
+            PropertyInfo ozellik = alan == null ? tur.GetProperty(uye) : null;
+            if (alan == null && ozellik == null) throw new ArgumentException(tur.Name + " has no member " + uye);
+            deger = alan != null ? alan.GetValue(deger) : ozellik.GetValue(deger);
+        }
+        if (deger != null && deger.GetType().IsValueType && deger.GetType().Namespace == "UnityEngine" && !deger.GetType().IsEnum)
+            return "(" + string.Join(", ", deger.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Select(f => Convert.ToString(f.GetValue(deger), CultureInfo.InvariantCulture))) + ")";
+        return Convert.ToString(deger, CultureInfo.InvariantCulture);
     }
 
     // As typing or tapping would.
