@@ -35,12 +35,14 @@ public static class sahne_araclari
         return d;
     }
 
-    // Fills the UI fields and art left unset with blank objects named after their field.
-    public static void doldur(Component betik, GameObject ust)
+    // Fills the UI fields and art left unset (those named, where names are given) with blank
+    // objects named after their field, inside ust.
+    public static void doldur(Component betik, GameObject ust, params string[] adlar)
     {
         foreach (FieldInfo alan in betik.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
         {
             Type tur = alan.FieldType;
+            if (adlar.Length > 0 && Array.IndexOf(adlar, alan.Name) < 0) continue;
             if (alan.GetValue(betik) != null || tur.Namespace == null || !tur.Namespace.StartsWith("UnityEngine")) continue;
             object deger;
             if (tur == typeof(GameObject)) deger = nesne(alan.Name, ust);
@@ -56,6 +58,13 @@ public static class sahne_araclari
             else continue;
             alan.SetValue(betik, deger);
         }
+    }
+
+    // Fills those fields inside the object that the script's field ust_alan holds (a panel, a button).
+    public static void icine(Component betik, string ust_alan, params string[] adlar)
+    {
+        object ust = betik.GetType().GetField(ust_alan).GetValue(betik);
+        doldur(betik, ust as GameObject ?? ((Component)ust).gameObject, adlar);
     }
 
     public static T betik<T>(GameObject n, GameObject ust) where T : Component, new()

@@ -1,4 +1,5 @@
 // The scenes, built in code as the scene files would hold them (those files are not written).
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using static sahne_araclari;
@@ -17,7 +18,8 @@ public static class sahneler
             Motor.sahne_ekle("asker_egitim" + i, asker_egitim);
             Motor.sahne_ekle("tank_egitim" + i, tank_egitim);
         }
-        for (int i = 1; i <= 10; i++) Motor.sahne_ekle("gorev" + i, gorev_sahnesi);
+        // Odd missions are infantry missions, even ones tank missions.
+        for (int i = 1; i <= 10; i++) Motor.sahne_ekle("gorev" + i, i % 2 == 1 ? gorev_sahnesi : tank_gorevi);
     }
 
     static bl_SceneLoader yukleyici()
@@ -54,15 +56,19 @@ public static class sahneler
 
         anamenu_manager am = menu.AddComponent<anamenu_manager>();
         am.sc = sc;
+        doldur(am, tuval, "egitim_panel", "gorev_panel", "ayar_panel", "hakkimizda_panel", "cikis_panel");
+        icine(am, "egitim_panel", "tank_egitim_panel", "asker_egitim_panel");
+        icine(am, "tank_egitim_panel", "tank_egitim_panel_1", "tank_egitim_panel_2", "tank_egitim_sol_ok", "tank_egitim_sag_ok");
+        icine(am, "asker_egitim_panel", "asker_egitim_panel_1", "asker_egitim_panel_2", "asker_egitim_sol_ok", "asker_egitim_sag_ok");
         doldur(am, tuval);
         level_kilit_sistemi lks = menu.AddComponent<level_kilit_sistemi>();
         lks.sc = sc;
-        lks.tank_egitim_textler = dizi(8, i => bilesen<Text>("tank_egitim_yazi" + (i + 1), am.tank_egitim_panel));
-        lks.asker_egitim_textler = dizi(8, i => bilesen<Text>("asker_egitim_yazi" + (i + 1), am.asker_egitim_panel));
-        lks.gorev_textler = dizi(8, i => bilesen<Text>("gorev_yazi" + (i + 1), am.gorev_panel));
         doldur(lks, am.gorev_panel);
+        lks.tank_egitim_textler = etiketler("tank_egitim_yazi", am.tank_egitim_panel_1, am.tank_egitim_panel_2);
+        lks.asker_egitim_textler = etiketler("asker_egitim_yazi", am.asker_egitim_panel_1, am.asker_egitim_panel_2);
+        lks.gorev_textler = etiketler("gorev_yazi", lks.gorev_panel_1, lks.gorev_panel_2);
         betik<oyun_ici>(menu, am.ayar_panel);
-        betik<anamenu_ayar>(menu, am.ayar_panel);
+        uygulaniyor(menu.AddComponent<anamenu_ayar>(), am.ayar_panel);
         // Before exp_goster_gizle: exp_sistem starts (and finds SqlObje) before the rank panel
         // switches it off, since kupon_sistemi and veri_guncelleme call it while it is off.
         exp_sistem es = menu.AddComponent<exp_sistem>();
@@ -72,7 +78,6 @@ public static class sahneler
         veri_islem_panel_goster_gizle vipgg = menu.AddComponent<veri_islem_panel_goster_gizle>();
         vipgg.codeobject = kod;
         doldur(vipgg, tuval);
-        betik<veri_islemleri_ceviriler>(menu, tuval);
         betik<destek_ol_bt>(menu, am.hakkimizda_panel);
         menu.AddComponent<onlinebildirim>();
         bilesen<satin_alma_islemleri>("Magaza");
@@ -103,17 +108,51 @@ public static class sahneler
         vg.bs = bs;
         vg.es = es;
         vg.bekleme_zamani = 10;
-        doldur(vg, kod);
+        doldur(vg, kod, "bilgi_guncelle_panel", "yukleniyor_panel", "infotext");
+        doldur(vg, vg.bilgi_guncelle_panel);
+
+        // The data panel's texts, each in the panel that shows it.
+        veri_islemleri_ceviriler vic = menu.AddComponent<veri_islemleri_ceviriler>();
+        doldur(vic, vipgg.internet_yok_panel, "internet_panel");
+        doldur(vic, vg.yukleniyor_panel, "yukleniyor_bilgi");
+        doldur(vic, vg.bilgi_guncelle_panel, "place_isim", "place_soyisim", "place_yas", "place_tel", "guncelle", "kapat");
+        doldur(vic, ds.lider_panel, "kapat1");
+        doldur(vic, kod, "duyuru_panel_bilgi");
+        doldur(vic, vipgg.veri_panel.gameObject);
 
         kupon_sistemi ks = nesne("Kupon", tuval).AddComponent<kupon_sistemi>();
         ks.bs = bs;
         ks.es = es;
-        doldur(ks, tuval);
+        doldur(ks, tuval, "kupon_panel", "kupon_yaz_bt");
+        doldur(ks, ks.kupon_panel);
         nesne("Puan", tuval).AddComponent<add_point>().bs = bs;
         GameObject reklam = nesne("Reklam Obje");
         reklam.AddComponent<puan_ver>();
         reklam.AddComponent<tamekran>();
         bilesen<kupdonus>("kup").y = 2;
+    }
+
+    // Eight labels: 1-4 on a section's first page, 5-8 on its second.
+    static Text[] etiketler(string ad, GameObject sayfa1, GameObject sayfa2)
+    {
+        return dizi(8, i => bilesen<Text>(ad + (i + 1), i < 4 ? sayfa1 : sayfa2));
+    }
+
+    // A settings panel's saving panel, holding its text and spinner, and the rest of its fields.
+    static void uygulaniyor(Component betik, GameObject ayar_panel)
+    {
+        doldur(betik, ayar_panel, "uygulaniyor_panel");
+        icine(betik, "uygulaniyor_panel", "ayar_bilgi", "ayar_loading");
+        doldur(betik, ayar_panel);
+    }
+
+    // The game-over panel with its texts (and those named), each button's label inside its button.
+    static void oyun_bitti_paneli(Component betik, GameObject tuval, params string[] diger)
+    {
+        doldur(betik, tuval, "oyun_bitti_panel");
+        icine(betik, "oyun_bitti_panel", diger.Concat(new[] { "oyun_bitti_text", "oyun_bitti_txt", "anamenu_bt_text", "yeniden_bt", "sonraki_bt" }).ToArray());
+        icine(betik, "yeniden_bt", "yeniden_bt_text");
+        icine(betik, "sonraki_bt", "sonraki_bt_text");
     }
 
     static GameObject reklam()
@@ -159,13 +198,23 @@ public static class sahneler
         dm.sc = sc;
         dm.hudobje = hud;
         dm.weapon_manager = silahlar;
-        doldur(dm, tuval);
+        // The pause panel holds the buttons, the settings and the yes/no question, which the scene
+        // holds hidden (no script hides it at start).
+        doldur(dm, tuval, "duraklat_panel");
+        icine(dm, "duraklat_panel", "buton_panel", "evet_hayir_panel", "ayar_panel");
+        dm.evet_hayir_panel.SetActive(false);
+        icine(dm, "evet_hayir_panel", "evet_hayir_text");
+        doldur(dm, dm.ayar_panel);
         kamera_hassasiyet kh = menu.AddComponent<kamera_hassasiyet>();
         kh.karakter = o.GetComponent<FPSController>();
         kh.mouselook = o.GetComponent<MouseLook>();
         kh.rtccamera = tank_kamera;
-        doldur(kh, dm.ayar_panel);
-        betik<oyun_ici>(menu, dm.duraklat_panel);
+        uygulaniyor(kh, dm.ayar_panel);
+        oyun_ici oi = menu.AddComponent<oyun_ici>();
+        doldur(oi, dm.buton_panel, "devam_et", "yeniden", "ayar", "cikis");
+        doldur(oi, dm.evet_hayir_panel, "evet", "hayir");
+        doldur(oi, dm.ayar_panel, "kaydet", "cikis_1", "ayar_karakter_kamera", "ayar_karakter_tank", "dil");
+        doldur(oi, dm.duraklat_panel);
     }
 
     // SqlObje for a mission's result, and the exp panel holding exp_kapat.
@@ -205,6 +254,7 @@ public static class sahneler
         g.pv = reklam_obje.GetComponent<puan_ver>();
         g.ca = ca;
         g.sc = sc;
+        oyun_bitti_paneli(g, tuval);
         doldur(g, tuval);
         can_bari cb = nesne("can_bari", tuval).AddComponent<can_bari>();
         cb.hs = o.GetComponent<HealthScript>();
@@ -240,11 +290,47 @@ public static class sahneler
         ag.verilecek_exp = 100;
         ag.birinci_silah = 1;
         ag.ikinci_silah = 2;
+        oyun_bitti_paneli(ag, tuval, "hata_text", "baglanti_yeniden_dene_bt");
+        doldur(ag, exp_panel, "kazanilan_exp_text");
         doldur(ag, tuval);
         duraklat_menusu(tuval, sc, hud, wm.gameObject, o, bilesen<RTCCamera>("RTCCamera"));
     }
 
-    public static void tank_egitim()
+    // The tank to board, with its gun, camera, exhaust and exit point; its camera.
+    static RTCCamera tank(GameObject tuval, GameObject o)
+    {
+        GameObject tank = nesne("Tank");
+        tank.AddComponent<BoxCollider>();
+        bilesen<RTCTankGunController>("MainGunGroup", tank).ammo = 30;
+        arac_in_bin aib = tank.AddComponent<arac_in_bin>();
+        aib.Tank = tank;
+        aib.tank_kod = tank.AddComponent<RTCTankController>();
+        aib.player = o;
+        RTCCamera rc = bilesen<RTCCamera>("tank_kamera");
+        aib.tank_kamera = rc.gameObject;
+        aib.RTCExhaust = nesne("RTCExhaust", tank);
+        Transform inis = nesne("inis_obje", tank).transform;
+        inis.position = new Vector3(4, 0, 2);
+        inis.rotation = Quaternion.Euler(0, 90, 0);
+        aib.inis_obje = inis;
+        doldur(aib, tuval);
+        return rc;
+    }
+
+    // A tank training: the tank to board, the player and the pause menu; the project holds no
+    // mission script for it.
+    static void tank_egitim()
+    {
+        bl_SceneLoader sc = yukleyici();
+        GameObject tuval = nesne("Canvas");
+        GameObject hud = nesne("HudSystem", tuval);
+        WeaponManager wm = bilesen<WeaponManager>("WeaponManager");
+        GameObject o = oyuncu();
+        duraklat_menusu(tuval, sc, hud, wm.gameObject, o, tank(tuval, o));
+    }
+
+    // A tank mission: its targets with their HUD markers, the shell, the tank to board.
+    static void tank_gorevi()
     {
         bl_SceneLoader sc = yukleyici();
         GameObject tuval = nesne("Canvas");
@@ -258,9 +344,9 @@ public static class sahneler
             return h.AddComponent<ana_gorev_tank_hedef>();
         });
         etiketli("mermi", "tank_mermi", 1);
-        bilesen<RTCTankGunController>("MainGunGroup").ammo = 30;
         WeaponManager wm = bilesen<WeaponManager>("WeaponManager");
         GameObject o = oyuncu();
+        RTCCamera rc = tank(tuval, o);
         GameObject exp_panel = gorev_sonucu(tuval);
         GameObject reklam_obje = reklam();
         ana_tank_gorevi atg = nesne("Kod Obje", tuval).AddComponent<ana_tank_gorevi>();
@@ -271,22 +357,11 @@ public static class sahneler
         atg.pv = reklam_obje.GetComponent<puan_ver>();
         atg.sc = sc;
         atg.exp_panel = exp_panel;
+        oyun_bitti_paneli(atg, tuval, "hata_text", "baglanti_yeniden_dene_bt");
+        // Held hidden by the scene: ana_tank_gorevi.Start, unlike ana_gorevler's, doesn't hide it.
+        atg.oyun_bitti_panel.SetActive(false);
+        doldur(atg, exp_panel, "kazanilan_exp_text");
         doldur(atg, tuval);
-
-        GameObject tank = nesne("Tank");
-        tank.AddComponent<BoxCollider>();
-        arac_in_bin aib = tank.AddComponent<arac_in_bin>();
-        aib.Tank = tank;
-        aib.tank_kod = tank.AddComponent<RTCTankController>();
-        aib.player = o;
-        RTCCamera rc = bilesen<RTCCamera>("tank_kamera");
-        aib.tank_kamera = rc.gameObject;
-        aib.RTCExhaust = nesne("RTCExhaust", tank);
-        Transform inis = nesne("inis_obje", tank).transform;
-        inis.position = new Vector3(4, 0, 2);
-        inis.rotation = Quaternion.Euler(0, 90, 0);
-        aib.inis_obje = inis;
-        doldur(aib, tuval);
         duraklat_menusu(tuval, sc, hud, wm.gameObject, o, rc);
     }
 }

@@ -178,6 +178,8 @@ public class EgitimTestleri
     {
         egitim();
         gorev ilk = bul<gorev>("gorev");
+        Assert.False(acik("evet_hayir_panel"));
+        komut("duraklat_menu duraklat_bt");
         komut("duraklat_menu cikis_bt");
         Assert.True(acik("evet_hayir_panel"));
         Assert.Equal("Are you sure you want to get out?", yazi("evet_hayir_text"));

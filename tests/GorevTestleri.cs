@@ -4,8 +4,8 @@ using UnityEngine.UI;
 using Xunit;
 using static Yardimci;
 
-// Main and tank missions with boarding, through the "gorevN" and "tank_egitimN" scenes as the
-// example builds them; the success path saves to the local MariaDB.
+// Main missions (odd "gorevN" infantry, even "gorevN" tank) and boarding in "tank_egitimN", through
+// the scenes as the example builds them; the success path saves to the local MariaDB.
 public class GorevTestleri
 {
     static void dusmanlari_oldur()
@@ -13,6 +13,14 @@ public class GorevTestleri
         komut("destroy terorist1");
         komut("destroy terorist2");
         komut("destroy terorist3");
+        Motor.saniye(3.1f);
+    }
+
+    static void hedefleri_vur()
+    {
+        komut("enter hedef1 mermi1");
+        komut("enter hedef2 mermi1");
+        komut("enter hedef3 mermi1");
         Motor.saniye(3.1f);
     }
 
@@ -61,7 +69,7 @@ public class GorevTestleri
     [Fact]
     public void ana_gorev_cevrimdisi_kazaninca_yeniden_baglanip_exp_kazanir()
     {
-        sahne("gorev2");
+        sahne("gorev3");
         oyuncu();
         Application.internetReachability = NetworkReachability.NotReachable;
         Motor.kare();
@@ -69,7 +77,7 @@ public class GorevTestleri
         Assert.StartsWith("NO INTERNET CONNECTION.", yazi("hata_text"));
         Assert.True(acik("baglanti_yeniden_dene_bt"));
         Assert.False(acik("sonraki_bt"));
-        Assert.Equal(0, PlayerPrefs.GetInt("gorev3"));
+        Assert.Equal(0, PlayerPrefs.GetInt("gorev4"));
 
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         Motor.kare();
@@ -77,7 +85,7 @@ public class GorevTestleri
         Assert.Contains("Reklam: ödüllü video", cikti);
         exp_sayimi();
         Assert.Equal(100, kullanici("exp"));
-        Assert.Equal(1, PlayerPrefs.GetInt("gorev3"));
+        Assert.Equal(1, PlayerPrefs.GetInt("gorev4"));
     }
 
     [Fact]
@@ -132,10 +140,10 @@ public class GorevTestleri
         sahne("gorev10");
         oyuncu();
         Motor.kare();
-        dusmanlari_oldur();
+        hedefleri_vur();
         exp_sayimi();
         for (int i = 1; i <= 11; i++) Assert.Equal(0, PlayerPrefs.GetInt("gorev" + i));
-        komut("ana_gorevler sonraki_gorev_bt");
+        komut("ana_tank_gorevi sonraki_gorev_bt");
         Motor.kare();
         Assert.Equal("anamenu", Application.loadedLevelName);
     }
@@ -143,11 +151,12 @@ public class GorevTestleri
     [Fact]
     public void tank_gorevi_mermi_hedefi_bir_kez_sayar_son_hedefle_kazanilir()
     {
-        sahne("gorev4", sahneler.tank_egitim);
+        sahne("gorev2");
         oyuncu();
         Motor.kare();
         Assert.Equal("30", yazi("mermi_yaz"));
         Assert.Equal("180", yazi("sure_yaz"));
+        Assert.False(acik("oyun_bitti_panel"));
         bl_HudManager hud = bul<bl_HudManager>("HudSystem");
 
         komut("enter hedef1 mermi1");
@@ -163,15 +172,18 @@ public class GorevTestleri
         Motor.saniye(3.1f);
         Assert.Equal("3/3", yazi("hedef_yaz_text"));
         Assert.Equal("CONGRATULATIONS! MISSION ACCOMPLISHED.!", yazi("oyun_bitti_text"));
-        Assert.Equal(1, PlayerPrefs.GetInt("gorev5"));
+        Assert.Equal(1, PlayerPrefs.GetInt("gorev3"));
         exp_sayimi();
         Assert.Equal(150, kullanici("exp"));
+        komut("ana_tank_gorevi sonraki_gorev_bt");
+        Motor.kare();
+        Assert.Equal("gorev3", Application.loadedLevelName);
     }
 
     [Fact]
     public void tank_gorevi_sure_bitince_basarisiz()
     {
-        sahne("tank_egitim1");
+        sahne("gorev6");
         bul<ana_tank_gorevi>("Kod Obje").gorev_suresi = 1.5f;
         Motor.saniye(1);
         Assert.Equal("SORRY! TASK FAILED!.", yazi("oyun_bitti_text"));

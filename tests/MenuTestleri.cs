@@ -56,6 +56,7 @@ public class MenuTestleri
         Assert.Equal("rutbe_gotur", bul<Animator>("Ust Paneller").oynanan_durum);
         Assert.True(acik("hakkimizda_panel"));
 
+        komut("anamenu_manager egitim_bt");
         komut("anamenu_manager asker_egitim_bt");
         Assert.True(acik("asker_egitim_panel"));
         Assert.False(acik("tank_egitim_panel"));
