@@ -226,6 +226,11 @@ public class VeritabaniTestleri
         Assert.Equal(2, bul<Dropdown>("sehir_drop").value);
         Assert.True(acik("sehir_drop"));
 
+        // A refused save leaves the connection usable for the next one.
+        komut("set yas_input otuz");
+        komut("veri_guncelleme guncelle_butonu");
+        Assert.Contains("MySqlException", cikti);
+        komut("set yas_input 28");
         komut("set ad_input Mehmet");
         komut("set sehir_drop 5");
         komut("veri_guncelleme guncelle_butonu");

@@ -26,24 +26,35 @@ public class add_point : MonoBehaviour {
 		MySqlCommand puan_komutu = new MySqlCommand ("select puan from kullanici where kullanici_id=@kullanici_id", bs.baglanti);
 		puan_komutu.Parameters.AddWithValue ("@kullanici_id", bs.kullanici_id);
 		bs.baglanti.Open ();
-
-		MySqlDataReader okuyucu = puan_komutu.ExecuteReader ();
-		while(okuyucu.Read())
+		try
 		{
-			count_point=(int)okuyucu["puan"];
+			MySqlDataReader okuyucu = puan_komutu.ExecuteReader ();
+			while(okuyucu.Read())
+			{
+				count_point=(int)okuyucu["puan"];
 
+			}
 		}
-		bs.baglanti.Close ();
+		finally
+		{
+			bs.baglanti.Close ();
+		}
 
 
 
 
 		bs.baglanti.Open ();
-		MySqlCommand guncelle_komutu = new MySqlCommand ("UPDATE kullanici SET puan=@puan where kullanici_id=@kullanici_id ",bs.baglanti );
-		guncelle_komutu.Parameters.AddWithValue ("@puan", count_point+point);
-		guncelle_komutu.Parameters.AddWithValue ("@kullanici_id", bs.kullanici_id);
-		guncelle_komutu.ExecuteNonQuery ();
-		Debug.Log ("Add point.");
-		bs.baglanti.Close ();
+		try
+		{
+			MySqlCommand guncelle_komutu = new MySqlCommand ("UPDATE kullanici SET puan=@puan where kullanici_id=@kullanici_id ",bs.baglanti );
+			guncelle_komutu.Parameters.AddWithValue ("@puan", count_point+point);
+			guncelle_komutu.Parameters.AddWithValue ("@kullanici_id", bs.kullanici_id);
+			guncelle_komutu.ExecuteNonQuery ();
+			Debug.Log ("Add point.");
+		}
+		finally
+		{
+			bs.baglanti.Close ();
+		}
 	}
 }

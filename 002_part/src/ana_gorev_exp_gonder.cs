@@ -44,13 +44,17 @@ public class ana_gorev_exp_gonder : MonoBehaviour {
 		komut = bs.baglanti.CreateCommand();
 		komut.CommandText = "Select exp,level,rutbe_id from kullanici where kullanici_id=@kullanici_id";
 		komut.Parameters.AddWithValue("@kullanici_id",bs.kullanici_id);
-		MySqlDataReader oku = komut.ExecuteReader();
-		while(oku.Read()){
-			exp=(int)oku["exp"];
-			level=(int)oku["level"];
-			rutbe_id=(int)oku["rutbe_id"];
+		try{
+			MySqlDataReader oku = komut.ExecuteReader();
+			while(oku.Read()){
+				exp=(int)oku["exp"];
+				level=(int)oku["level"];
+				rutbe_id=(int)oku["rutbe_id"];
+			}
 		}
-		bs.baglanti.Close();
+		finally{
+			bs.baglanti.Close();
+		}
 		ilk_rutbe_id=rutbe_id;
 	}
 
@@ -59,11 +63,15 @@ public class ana_gorev_exp_gonder : MonoBehaviour {
 		komut = bs.baglanti.CreateCommand();
 		komut.CommandText = "Select rutbe_adi from rutbeler where rutbe_id=@rutbe_id";
 		komut.Parameters.AddWithValue("@rutbe_id",rutbe_id);
-		MySqlDataReader oku = komut.ExecuteReader();
-		while(oku.Read()){
-			rutbe_aciklama.text=oku["rutbe_adi"].ToString();
+		try{
+			MySqlDataReader oku = komut.ExecuteReader();
+			while(oku.Read()){
+				rutbe_aciklama.text=oku["rutbe_adi"].ToString();
+			}
 		}
-		bs.baglanti.Close();
+		finally{
+			bs.baglanti.Close();
+		}
 		rutbe_resim.overrideSprite=rutbeler[rutbe_id];
 	}
 
@@ -81,21 +89,29 @@ public class ana_gorev_exp_gonder : MonoBehaviour {
 		if(bs.internet_durumu){
 			exp+=gelen_exp;
 			bs.baglanti.Open();
-			MySqlCommand komut = new MySqlCommand("UPDATE kullanici SET exp=@exp where kullanici_id=@kullanici_id",bs.baglanti);
-			komut.Parameters.AddWithValue("@exp",exp);
-			komut.Parameters.AddWithValue("@kullanici_id",bs.kullanici_id);
-			komut.ExecuteNonQuery();
-			bs.baglanti.Close();
+			try{
+				MySqlCommand komut = new MySqlCommand("UPDATE kullanici SET exp=@exp where kullanici_id=@kullanici_id",bs.baglanti);
+				komut.Parameters.AddWithValue("@exp",exp);
+				komut.Parameters.AddWithValue("@kullanici_id",bs.kullanici_id);
+				komut.ExecuteNonQuery();
+			}
+			finally{
+				bs.baglanti.Close();
+			}
 
 			curlevel=(int)(0.1f*Mathf.Sqrt(exp));
 			if(curlevel!=level){
 				level=curlevel;
 				bs.baglanti.Open();
-				MySqlCommand komut2 = new MySqlCommand("UPDATE kullanici SET level=@level where kullanici_id=@kullanici_id",bs.baglanti);
-				komut2.Parameters.AddWithValue("@level",level);
-				komut2.Parameters.AddWithValue("@kullanici_id",bs.kullanici_id);
-				komut2.ExecuteNonQuery();
-				bs.baglanti.Close();
+				try{
+					MySqlCommand komut2 = new MySqlCommand("UPDATE kullanici SET level=@level where kullanici_id=@kullanici_id",bs.baglanti);
+					komut2.Parameters.AddWithValue("@level",level);
+					komut2.Parameters.AddWithValue("@kullanici_id",bs.kullanici_id);
+					komut2.ExecuteNonQuery();
+				}
+				finally{
+					bs.baglanti.Close();
+				}
 				rutbe_kaydet();
 				levele_gore_rutbe_ver();
 
@@ -197,11 +213,15 @@ public class ana_gorev_exp_gonder : MonoBehaviour {
 		}
 
 		bs.baglanti.Open();
-		MySqlCommand komut2 = new MySqlCommand("UPDATE kullanici SET rutbe_id=@rutbe_id where kullanici_id=@kullanici_id",bs.baglanti);
-		komut2.Parameters.AddWithValue("@rutbe_id",verilecek_rutbe_id);
-		komut2.Parameters.AddWithValue("@kullanici_id",bs.kullanici_id);
-		komut2.ExecuteNonQuery();
-		bs.baglanti.Close();
+		try{
+			MySqlCommand komut2 = new MySqlCommand("UPDATE kullanici SET rutbe_id=@rutbe_id where kullanici_id=@kullanici_id",bs.baglanti);
+			komut2.Parameters.AddWithValue("@rutbe_id",verilecek_rutbe_id);
+			komut2.Parameters.AddWithValue("@kullanici_id",bs.kullanici_id);
+			komut2.ExecuteNonQuery();
+		}
+		finally{
+			bs.baglanti.Close();
+		}
 		rutbe_id=verilecek_rutbe_id;
 	}
 }

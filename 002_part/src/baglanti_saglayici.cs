@@ -45,8 +45,14 @@ public void aktif_et()
 				komut.Parameters.Clear();
 				komut.Parameters.AddWithValue("@cihaz_id", imei);
 		        baglanti.Open();
-		        komut.ExecuteNonQuery();
-		        baglanti.Close();
+				try
+				{
+					komut.ExecuteNonQuery();
+				}
+				finally
+				{
+					baglanti.Close();
+				}
 		        kullanici_id_cek();
 		        online_durumu(1);
 				
@@ -89,6 +95,8 @@ public void aktif_et()
 			komut=baglanti.CreateCommand();
 			komut.CommandText="Select kullanici_id from kullanici where cihaz_id=@cihaz_id";
 			komut.Parameters.AddWithValue("@cihaz_id", imei);
+			try
+			{
               MySqlDataReader data = komut.ExecuteReader();
               if (data.Read())
               {
@@ -98,7 +106,11 @@ public void aktif_et()
                {
                   kullanici_kayitli=false;
                }
+			}
+			finally
+			{
                baglanti.Close();
+			}
 
 		}
 
@@ -115,13 +127,18 @@ public void aktif_et()
         komut = baglanti.CreateCommand();
         komut.CommandText = "Select kullanici_id from kullanici where cihaz_id=@cihaz_id";
         komut.Parameters.AddWithValue("@cihaz_id", imei);
-        MySqlDataReader data = komut.ExecuteReader();
-        while(data.Read())
+        try
         {
-            kullanici_id = (int) data["kullanici_id"];
+            MySqlDataReader data = komut.ExecuteReader();
+            while(data.Read())
+            {
+                kullanici_id = (int) data["kullanici_id"];
+            }
         }
-
-        baglanti.Close();
+        finally
+        {
+            baglanti.Close();
+        }
 			 
 	}
 
@@ -132,16 +149,22 @@ public void aktif_et()
         komut.CommandText = "UPDATE kullanici SET online_durumu=@online_durumu where kullanici_id=@kullanici_id";
         komut.Parameters.AddWithValue("@online_durumu", online_gonder);
         komut.Parameters.AddWithValue("@kullanici_id", kullanici_id);
-		komut.ExecuteNonQuery();
-		if(online_gonder==0)
+		try
 		{
-			Debug.Log("Kullanıcı Offline!");
+			komut.ExecuteNonQuery();
+			if(online_gonder==0)
+			{
+				Debug.Log("Kullanıcı Offline!");
+			}
+			else
+			{
+				Debug.Log("Kullanıcı Online!");
+			}
 		}
-		else
+		finally
 		{
-			Debug.Log("Kullanıcı Online!");
+			baglanti.Close();
 		}
-		baglanti.Close();
     }
 
        void Update()

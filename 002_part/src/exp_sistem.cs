@@ -42,15 +42,20 @@ public class exp_sistem : MonoBehaviour {
 		komut = bs.baglanti.CreateCommand();
 		komut.CommandText = "Select exp,level,rutbe_id from kullanici where kullanici_id=@kullanici_id";
 		komut.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
-		MySqlDataReader okuyucu = komut.ExecuteReader();
-		while(okuyucu.Read())
+		try
 		{
-			exp = (int) okuyucu["exp"];
-			level = (int) okuyucu["level"];
-			rutbe_id = (int) okuyucu["rutbe_id"];
+			MySqlDataReader okuyucu = komut.ExecuteReader();
+			while(okuyucu.Read())
+			{
+				exp = (int) okuyucu["exp"];
+				level = (int) okuyucu["level"];
+				rutbe_id = (int) okuyucu["rutbe_id"];
+			}
 		}
-
-		bs.baglanti.Close();
+		finally
+		{
+			bs.baglanti.Close();
+		}
 	}
 
 	public void levele_gore_rutbe_ver()
@@ -59,13 +64,18 @@ public class exp_sistem : MonoBehaviour {
 		komut = bs.baglanti.CreateCommand();
 		komut.CommandText = "Select rutbe_adi from rutbeler where rutbe_id=@rutbe_id";
 		komut.Parameters.AddWithValue("@rutbe_id", rutbe_id);
-		MySqlDataReader okuyucu = komut.ExecuteReader();
-		while(okuyucu.Read())
+		try
 		{
-			rutbe_aciklama.text = (string) okuyucu["rutbe_adi"].ToString();
+			MySqlDataReader okuyucu = komut.ExecuteReader();
+			while(okuyucu.Read())
+			{
+				rutbe_aciklama.text = (string) okuyucu["rutbe_adi"].ToString();
+			}
 		}
-
-		bs.baglanti.Close();
+		finally
+		{
+			bs.baglanti.Close();
+		}
 
 		rutbe_resim.overrideSprite = rutbeler[rutbe_id];
 	}
@@ -89,11 +99,17 @@ public class exp_sistem : MonoBehaviour {
 			exp += gelen_exp;
 
 			bs.baglanti.Open();
-			MySqlCommand komutn = new MySqlCommand("UPDATE kullanici SET exp=@exp where kullanici_id=@kullanici_id",bs.baglanti);
-			komutn.Parameters.AddWithValue("@exp", exp);
-			komutn.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
-			komutn.ExecuteNonQuery();
-			bs.baglanti.Close();
+			try
+			{
+				MySqlCommand komutn = new MySqlCommand("UPDATE kullanici SET exp=@exp where kullanici_id=@kullanici_id",bs.baglanti);
+				komutn.Parameters.AddWithValue("@exp", exp);
+				komutn.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
+				komutn.ExecuteNonQuery();
+			}
+			finally
+			{
+				bs.baglanti.Close();
+			}
 
 			curlevel = (int)(0.1f * Mathf.Sqrt(exp));
 
@@ -101,11 +117,17 @@ public class exp_sistem : MonoBehaviour {
 			{
 				level = curlevel;
 					bs.baglanti.Open();
-			MySqlCommand komutn1 = new MySqlCommand("UPDATE kullanici SET level=@level where kullanici_id=@kullanici_id",bs.baglanti);
-				komutn1.Parameters.AddWithValue("@level", level);
-				komutn1.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
-				komutn1.ExecuteNonQuery();
-			bs.baglanti.Close();
+				try
+				{
+					MySqlCommand komutn1 = new MySqlCommand("UPDATE kullanici SET level=@level where kullanici_id=@kullanici_id",bs.baglanti);
+					komutn1.Parameters.AddWithValue("@level", level);
+					komutn1.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
+					komutn1.ExecuteNonQuery();
+				}
+				finally
+				{
+					bs.baglanti.Close();
+				}
 
 				rutbe_kaydet();
 
@@ -175,11 +197,17 @@ public class exp_sistem : MonoBehaviour {
 		}
 
 		bs.baglanti.Open();
+		try
+		{
 			MySqlCommand komutn1 = new MySqlCommand("UPDATE kullanici SET rutbe_id=@rutbe_id where kullanici_id=@kullanici_id",bs.baglanti);
 				komutn1.Parameters.AddWithValue("@rutbe_id", verilecek_rutbe_id);
 				komutn1.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
 				komutn1.ExecuteNonQuery();
+		}
+		finally
+		{
 			bs.baglanti.Close();
+		}
 
 		rutbe_id = verilecek_rutbe_id;
 	}

@@ -98,16 +98,22 @@ public class kupon_sistemi : MonoBehaviour {
     {
         MySqlCommand komut = new MySqlCommand("Select * from kupon order by kupon_no desc Limit 1", bs.baglanti);
         bs.baglanti.Open();
-        MySqlDataReader oku = komut.ExecuteReader();
-        while (oku.Read())
+        try
         {
-            kupon_no = ((int)oku["kupon_no"]);
-            kupon_kodu = ((string)oku["kupon_kodu"]);
-            kupon_adeti = ((int)oku["adet"]);
-            eklenecek_puan = ((int)oku["verilecek_puan"]);
-            eklenecek_exp= ((int)oku["verilecek_exp"]);
+            MySqlDataReader oku = komut.ExecuteReader();
+            while (oku.Read())
+            {
+                kupon_no = ((int)oku["kupon_no"]);
+                kupon_kodu = ((string)oku["kupon_kodu"]);
+                kupon_adeti = ((int)oku["adet"]);
+                eklenecek_puan = ((int)oku["verilecek_puan"]);
+                eklenecek_exp= ((int)oku["verilecek_exp"]);
+            }
         }
-        bs.baglanti.Close();
+        finally
+        {
+            bs.baglanti.Close();
+        }
     }
    void alinma_kontrol()
     {
@@ -115,17 +121,22 @@ public class kupon_sistemi : MonoBehaviour {
         komut_alinma.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
         komut_alinma.Parameters.AddWithValue("@kupon_no", kupon_no);
         bs.baglanti.Open();
-        MySqlDataReader oku_alinma = komut_alinma.ExecuteReader();
-        if (oku_alinma.Read())
+        try
         {
-            bs.baglanti.Close();
-            print("daha önce almışşsın");
-            daha_once_alinmis = true;
+            MySqlDataReader oku_alinma = komut_alinma.ExecuteReader();
+            if (oku_alinma.Read())
+            {
+                print("daha önce almışşsın");
+                daha_once_alinmis = true;
+            }
+            else
+            {
+                daha_once_alinmis = false;
+            }
         }
-        else
+        finally
         {
             bs.baglanti.Close();
-            daha_once_alinmis = false;
         }
     }
     void puan_ekle()
@@ -140,19 +151,31 @@ public class kupon_sistemi : MonoBehaviour {
     }
     void kupon_sayi_dus() {
         bs.baglanti.Open();
-        MySqlCommand sayi_dus_komut = new MySqlCommand("UPDATE kupon SET adet=adet-1 where kupon_no=@kupon_no", bs.baglanti);
-        sayi_dus_komut.Parameters.AddWithValue("@kupon_no", kupon_no);
-        sayi_dus_komut.ExecuteNonQuery();
-        bs.baglanti.Close();
+        try
+        {
+            MySqlCommand sayi_dus_komut = new MySqlCommand("UPDATE kupon SET adet=adet-1 where kupon_no=@kupon_no", bs.baglanti);
+            sayi_dus_komut.Parameters.AddWithValue("@kupon_no", kupon_no);
+            sayi_dus_komut.ExecuteNonQuery();
+        }
+        finally
+        {
+            bs.baglanti.Close();
+        }
     }
     void kupon_gecmisine_ekle()
     {
         bs.baglanti.Open();
-        MySqlCommand gecmise_ekle_komut = new MySqlCommand("Insert Into kupon_gecmisi (kupon_no,kullanici_id) VALUES (@kupon_no,@kullanici_id) ", bs.baglanti);
-        gecmise_ekle_komut.Parameters.AddWithValue("@kupon_no", kupon_no);
-        gecmise_ekle_komut.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
-        gecmise_ekle_komut.ExecuteNonQuery();
-        bs.baglanti.Close();
+        try
+        {
+            MySqlCommand gecmise_ekle_komut = new MySqlCommand("Insert Into kupon_gecmisi (kupon_no,kullanici_id) VALUES (@kupon_no,@kullanici_id) ", bs.baglanti);
+            gecmise_ekle_komut.Parameters.AddWithValue("@kupon_no", kupon_no);
+            gecmise_ekle_komut.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
+            gecmise_ekle_komut.ExecuteNonQuery();
+        }
+        finally
+        {
+            bs.baglanti.Close();
+        }
     }
     void kupon_alma_islemi()
     {

@@ -57,12 +57,18 @@ public class lider_getir : MonoBehaviour {
     void toplam_duyuru_getir() {
         MySqlCommand komut = new MySqlCommand("select count(*)  from kullanici order by exp desc limit 10", bs.baglanti);
         bs.baglanti.Open();
-        MySqlDataReader oku = komut.ExecuteReader();
-        while (oku.Read())
+        try
         {
-            duyuru_sayisi = oku.GetInt32(0);
+            MySqlDataReader oku = komut.ExecuteReader();
+            while (oku.Read())
+            {
+                duyuru_sayisi = oku.GetInt32(0);
+            }
         }
-        bs.baglanti.Close();
+        finally
+        {
+            bs.baglanti.Close();
+        }
     }
 
     public void UpdateItems() {
@@ -153,33 +159,39 @@ public class lider_getir : MonoBehaviour {
         int i = 0;
         MySqlCommand komut = new MySqlCommand("select ad,soyad,exp,rutbe_id from kullanici order by exp desc limit 10", bs.baglanti);
         bs.baglanti.Open();
-        MySqlDataReader oku = komut.ExecuteReader();
-        while (oku.Read())
+        try
         {
-            results[i] = new ExampleItemModel();
-            namee = oku["ad"].ToString();
-            if (namee != string.Empty)
+            MySqlDataReader oku = komut.ExecuteReader();
+            while (oku.Read())
             {
-                results[i].title = oku["ad"].ToString() + " " + oku["soyad"].ToString();
-            }
-            else
-            {
-                if (dilno == 1)
+                results[i] = new ExampleItemModel();
+                namee = oku["ad"].ToString();
+                if (namee != string.Empty)
                 {
-                    results[i].title = "İsim Yok";
+                    results[i].title = oku["ad"].ToString() + " " + oku["soyad"].ToString();
                 }
                 else
                 {
-                    results[i].title = "No Name";
+                    if (dilno == 1)
+                    {
+                        results[i].title = "İsim Yok";
+                    }
+                    else
+                    {
+                        results[i].title = "No Name";
+                    }
                 }
+				rutbe_id = ((int)oku["rutbe_id"]);
+                results[i].point = "EXP : " + oku["exp"].ToString();
+                results[i].iconIndex = 9 + (i-9);
+                results[i].rutbe_index = rutbe_id;
+                i++;
             }
-			rutbe_id = ((int)oku["rutbe_id"]);
-            results[i].point = "EXP : " + oku["exp"].ToString();
-            results[i].iconIndex = 9 + (i-9);
-            results[i].rutbe_index = rutbe_id;
-            i++;
         }
-        bs.baglanti.Close();
+        finally
+        {
+            bs.baglanti.Close();
+        }
         onDone(results);
         veri_yukleniyor = false;
 		StartCoroutine ("scroll_duzelt");

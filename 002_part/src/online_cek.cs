@@ -31,12 +31,18 @@ public class online_cek : MonoBehaviour {
    public void aktif_cek()
     {
         bs.baglanti.Open();
-        MySqlCommand komut = new MySqlCommand("select count(*)  from kullanici where online_durumu=1", bs.baglanti);
-        MySqlDataReader oku = komut.ExecuteReader();
-        while (oku.Read())
+        try
         {
-            count_online_txt.text ="ONLINE : "+oku.GetInt32(0).ToString();
+            MySqlCommand komut = new MySqlCommand("select count(*)  from kullanici where online_durumu=1", bs.baglanti);
+            MySqlDataReader oku = komut.ExecuteReader();
+            while (oku.Read())
+            {
+                count_online_txt.text ="ONLINE : "+oku.GetInt32(0).ToString();
+            }
         }
-        bs.baglanti.Close();
+        finally
+        {
+            bs.baglanti.Close();
+        }
     }
 }

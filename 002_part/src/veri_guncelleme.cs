@@ -137,31 +137,37 @@ public class veri_guncelleme : MonoBehaviour {
     //kullanıcının panel verilerini tablodan çekip verilerin atandığı yer
     void kullanici_verileri_getir() {
         bs.baglanti.Open();// databaglantısı
-        MySqlCommand komut = new MySqlCommand("Select * from kullanici where kullanici_id=@kullanici_id", bs.baglanti);
-        komut.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
-        MySqlDataReader oku = komut.ExecuteReader();
-        while (oku.Read()) {
-            string ad = ((string)oku["ad"]);
-            string soyad = ((string)oku["soyad"]);
-            int yas = ((int)oku["yas"]);
-            sehir_id = ((int)oku["sehir_id"]);
-            ulke_id = ((int)oku["ulke_id"]);
-            int kullanici_id = ((int)oku["kullanici_id"]);
-            // inputlara kullanıcının bilgilerini yazar.
-            ad_input.text = string.Empty + ad;
-            soyad_input.text = string.Empty + soyad;
-            yas_input.text = string.Empty + yas;
-            if (PlayerPrefs.GetInt("dil") == 1)
-            {
-                kayit_no.text = "Kayıt Numaranız : " + kullanici_id.ToString();
+        try
+        {
+            MySqlCommand komut = new MySqlCommand("Select * from kullanici where kullanici_id=@kullanici_id", bs.baglanti);
+            komut.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
+            MySqlDataReader oku = komut.ExecuteReader();
+            while (oku.Read()) {
+                string ad = ((string)oku["ad"]);
+                string soyad = ((string)oku["soyad"]);
+                int yas = ((int)oku["yas"]);
+                sehir_id = ((int)oku["sehir_id"]);
+                ulke_id = ((int)oku["ulke_id"]);
+                int kullanici_id = ((int)oku["kullanici_id"]);
+                // inputlara kullanıcının bilgilerini yazar.
+                ad_input.text = string.Empty + ad;
+                soyad_input.text = string.Empty + soyad;
+                yas_input.text = string.Empty + yas;
+                if (PlayerPrefs.GetInt("dil") == 1)
+                {
+                    kayit_no.text = "Kayıt Numaranız : " + kullanici_id.ToString();
+                }
+                else {
+                    kayit_no.text = "Register Number : " + kullanici_id.ToString();
+                }
+                telefon_input.text = ((string)oku["tel_no"]);
+                //---------
             }
-            else {
-                kayit_no.text = "Register Number : " + kullanici_id.ToString();
-            }
-            telefon_input.text = ((string)oku["tel_no"]);
-            //---------
         }
-        bs.baglanti.Close();
+        finally
+        {
+            bs.baglanti.Close();
+        }
         kayitlar_geldi = true;
     }
 
@@ -169,13 +175,19 @@ public class veri_guncelleme : MonoBehaviour {
     void ulke_drop_doldur() {
         ulke_drop.options.Clear();// temizliyor
         bs.baglanti.Open();// databaglantısı
-        MySqlCommand komut = new MySqlCommand("Select * from ulkeler", bs.baglanti);
-        MySqlDataReader oku = komut.ExecuteReader();
-        while (oku.Read()) {
-            string ulke = ((string)oku["ulke_adi"]);
-            ulke_drop.options.Add(new Dropdown.OptionData() { text = ulke });//verilerin atanması
+        try
+        {
+            MySqlCommand komut = new MySqlCommand("Select * from ulkeler", bs.baglanti);
+            MySqlDataReader oku = komut.ExecuteReader();
+            while (oku.Read()) {
+                string ulke = ((string)oku["ulke_adi"]);
+                ulke_drop.options.Add(new Dropdown.OptionData() { text = ulke });//verilerin atanması
+            }
         }
-        bs.baglanti.Close();
+        finally
+        {
+            bs.baglanti.Close();
+        }
         ulke_geldi = true;
     }
     //-------
@@ -184,14 +196,20 @@ public class veri_guncelleme : MonoBehaviour {
     {
         sehir_drop.options.Clear(); // temizliyor
         bs.baglanti.Open();// databaglantısı
-        MySqlCommand komut = new MySqlCommand("Select * from sehirler", bs.baglanti);
-        MySqlDataReader oku = komut.ExecuteReader();
-        while (oku.Read())
+        try
         {
-            string sehir = ((string)oku["sehir_adi"]);
-            sehir_drop.options.Add(new Dropdown.OptionData() { text = sehir });//verilerin atanması
+            MySqlCommand komut = new MySqlCommand("Select * from sehirler", bs.baglanti);
+            MySqlDataReader oku = komut.ExecuteReader();
+            while (oku.Read())
+            {
+                string sehir = ((string)oku["sehir_adi"]);
+                sehir_drop.options.Add(new Dropdown.OptionData() { text = sehir });//verilerin atanması
+            }
         }
-        bs.baglanti.Close();
+        finally
+        {
+            bs.baglanti.Close();
+        }
         sehir_geldi = true;
     }
     //-------
@@ -236,40 +254,46 @@ public class veri_guncelleme : MonoBehaviour {
         if (yas_bos == false && soyad_bos == false && ad_bos == false)
         {
             bs.baglanti.Open();
-            if (ulke_drop.value == 0)
+            try
             {
-                MySqlCommand kullanici_bul = new MySqlCommand("UPDATE kullanici SET ad=@ad,soyad=@soyad,yas=@yas,sehir_id=@sehir_id,ulke_id=@ulke_id,tel_no=@tel_no where kullanici_id=@kullanici_id", bs.baglanti);
-                kullanici_bul.Parameters.AddWithValue("@ad", ad_input.text);
-                kullanici_bul.Parameters.AddWithValue("@soyad", soyad_input.text);
-                kullanici_bul.Parameters.AddWithValue("@yas", yas_input.text);
-                kullanici_bul.Parameters.AddWithValue("@sehir_id", sehir_drop.value + 1);
-                kullanici_bul.Parameters.AddWithValue("@ulke_id", ulke_drop.value + 1);
-                kullanici_bul.Parameters.AddWithValue("@tel_no", telefon_input.text);
-                kullanici_bul.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
-                kullanici_bul.ExecuteNonQuery();
-            }
-            else
-            {
-                MySqlCommand kullanici_bul = new MySqlCommand("UPDATE kullanici SET ad=@ad,soyad=@soyad,yas=@yas,sehir_id='82',ulke_id=@ulke_id,tel_no=@tel_no where kullanici_id=@kullanici_id", bs.baglanti);
-                kullanici_bul.Parameters.AddWithValue("@ad", ad_input.text);
-                kullanici_bul.Parameters.AddWithValue("@soyad", soyad_input.text);
-                kullanici_bul.Parameters.AddWithValue("@yas", yas_input.text);
-                kullanici_bul.Parameters.AddWithValue("@ulke_id", ulke_drop.value + 1);
-                kullanici_bul.Parameters.AddWithValue("@tel_no", telefon_input.text);
-                kullanici_bul.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
-                kullanici_bul.ExecuteNonQuery();
+                if (ulke_drop.value == 0)
+                {
+                    MySqlCommand kullanici_bul = new MySqlCommand("UPDATE kullanici SET ad=@ad,soyad=@soyad,yas=@yas,sehir_id=@sehir_id,ulke_id=@ulke_id,tel_no=@tel_no where kullanici_id=@kullanici_id", bs.baglanti);
+                    kullanici_bul.Parameters.AddWithValue("@ad", ad_input.text);
+                    kullanici_bul.Parameters.AddWithValue("@soyad", soyad_input.text);
+                    kullanici_bul.Parameters.AddWithValue("@yas", yas_input.text);
+                    kullanici_bul.Parameters.AddWithValue("@sehir_id", sehir_drop.value + 1);
+                    kullanici_bul.Parameters.AddWithValue("@ulke_id", ulke_drop.value + 1);
+                    kullanici_bul.Parameters.AddWithValue("@tel_no", telefon_input.text);
+                    kullanici_bul.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
+                    kullanici_bul.ExecuteNonQuery();
+                }
+                else
+                {
+                    MySqlCommand kullanici_bul = new MySqlCommand("UPDATE kullanici SET ad=@ad,soyad=@soyad,yas=@yas,sehir_id='82',ulke_id=@ulke_id,tel_no=@tel_no where kullanici_id=@kullanici_id", bs.baglanti);
+                    kullanici_bul.Parameters.AddWithValue("@ad", ad_input.text);
+                    kullanici_bul.Parameters.AddWithValue("@soyad", soyad_input.text);
+                    kullanici_bul.Parameters.AddWithValue("@yas", yas_input.text);
+                    kullanici_bul.Parameters.AddWithValue("@ulke_id", ulke_drop.value + 1);
+                    kullanici_bul.Parameters.AddWithValue("@tel_no", telefon_input.text);
+                    kullanici_bul.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
+                    kullanici_bul.ExecuteNonQuery();
 
+                }
+                print("Güncelleme Başarılı.");
+                if (PlayerPrefs.GetInt("dil") == 1)
+                {
+                    infotext.text = "Güncelleme Başarılı.";
+                }
+                else
+                {
+                    infotext.text = "Update Successful.";
+                }
             }
-            print("Güncelleme Başarılı.");
-            if (PlayerPrefs.GetInt("dil") == 1)
+            finally
             {
-                infotext.text = "Güncelleme Başarılı.";
+                bs.baglanti.Close();
             }
-            else
-            {
-                infotext.text = "Update Successful.";
-            }
-            bs.baglanti.Close();
         }
         else {
             print("Boş alan geçmeyiniz.");
