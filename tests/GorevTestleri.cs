@@ -173,7 +173,11 @@ public class GorevTestleri
         Assert.Equal("3/3", yazi("hedef_yaz_text"));
         Assert.Equal("CONGRATULATIONS! MISSION ACCOMPLISHED.!", yazi("oyun_bitti_text"));
         Assert.Equal(1, PlayerPrefs.GetInt("gorev3"));
-        exp_sayimi();
+        // A slow device: half-second frames step the fast count past its target.
+        float kare = Motor.kare_suresi;
+        Motor.kare_suresi = 0.5f;
+        try { exp_sayimi(); } finally { Motor.kare_suresi = kare; }
+        Assert.Equal("ACQUIRED EXP : 150", yazi("kazanilan_exp_text"));
         Assert.Equal(150, kullanici("exp"));
         komut("ana_tank_gorevi sonraki_gorev_bt");
         Motor.kare();

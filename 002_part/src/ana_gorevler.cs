@@ -307,10 +307,12 @@ public class ana_gorevler : MonoBehaviour {
 				}
 			}
 
-			// Submission happens once, when the integer parts match. saymaya_basla is then
+			// Submission happens once, when the integer part reaches or passes the target (a long
+			// frame can step past it); the count stops at the target. saymaya_basla is then
 			// cleared, which stops this block and unlocks the close button.
-			if((int)verilecek_exp==(int)verilecek_exp_ilk)
+			if((int)verilecek_exp>=(int)verilecek_exp_ilk)
 			{
+				verilecek_exp = verilecek_exp_ilk;
 				saymaya_basla = false;
 				anagorev_exp.exp_gonder ((int)verilecek_exp_ilk);
 				audio.Stop ();

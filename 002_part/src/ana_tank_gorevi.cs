@@ -164,9 +164,10 @@ public class ana_tank_gorevi : MonoBehaviour {
 					sayac2 = 0;
 				}
 			}
-			// The points are sent once, when the displayed whole value reaches the target, and
-			// counting stops there.
-			if ((int)verilecek_exp == (int)verilecek_exp_ilk) {
+			// The points are sent once, when the displayed whole value reaches or passes the
+			// target (a long frame can step past it), and counting stops at the target.
+			if ((int)verilecek_exp >= (int)verilecek_exp_ilk) {
+				verilecek_exp = verilecek_exp_ilk;
 				saymaya_basla = false;
 				anagorev_exp.exp_gonder ((int)verilecek_exp_ilk);
 				audio.Stop ();
