@@ -39,6 +39,8 @@ public class GorevTestleri
     {
         sahne("gorev1");
         oyuncu(exp: 3500, level: 5);
+        // A mission scene may have no radio sound.
+        komut("destroy telsiz_sesi");
         Motor.kare();
         Assert.Equal("0/3", yazi("dusman_yaz"));
         Assert.Equal("3/3", yazi("asker_yaz"));
@@ -50,6 +52,7 @@ public class GorevTestleri
         Assert.Equal("2/3", yazi("asker_yaz"));
 
         dusmanlari_oldur();
+        Assert.True(acik("oyun_bitti_panel"));
         Assert.True(acik("sonraki_bt"));
         Assert.False(acik("baglanti_yeniden_dene_bt"));
         Assert.Equal(1, PlayerPrefs.GetInt("gorev2"));

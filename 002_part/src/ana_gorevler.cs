@@ -535,7 +535,9 @@ public class ana_gorevler : MonoBehaviour {
 		// The displayed experience restarts from zero each time this runs. The count in Update
 		// then climbs back to verilecek_exp_ilk.
 		verilecek_exp = 0f;
-		telsiz_sesi.SetActive (false);
+		if (telsiz_sesi != null) {
+			telsiz_sesi.SetActive (false);
+		}
 		wm.gameObject.SetActive (false);
 		if (hud_obje != null) {
 			hud_obje.SetActive (false);

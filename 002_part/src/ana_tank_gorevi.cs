@@ -319,7 +319,9 @@ public class ana_tank_gorevi : MonoBehaviour {
 		}
 		// Resets the shown count to 0 so the Update loop counts up from zero to verilecek_exp_ilk.
 		verilecek_exp = 0 ;
-		telsiz_sesi.SetActive(false);
+		if (telsiz_sesi != null) {
+			telsiz_sesi.SetActive(false);
+		}
 		if (hud_obje != null) {
 			hud_obje.SetActive(false);
 		}
@@ -357,7 +359,9 @@ public class ana_tank_gorevi : MonoBehaviour {
 		} else {
 			oyun_bitti_text.text = "SORRY! TASK FAILED!.";
 		}
-		telsiz_sesi.SetActive(false);
+		if (telsiz_sesi != null) {
+			telsiz_sesi.SetActive(false);
+		}
 		if (video_reklam == 0) {
 			hud_obje.SetActive(false);
 			pv.ShowAd ();
