@@ -89,6 +89,16 @@ public class VeritabaniTestleri
         Assert.Equal("4000 / 4900", yazi("oran_yaz"));
         Assert.Equal("Onbaşı", yazi("rutbe_aciklama"));
         Assert.Equal("rutbe2", bul<Image>("rutbe_resim").overrideSprite.name);
+
+        // Past level 28 the rank is kept, not dropped to the first.
+        sahne("anamenu");
+        int id = oyuncu(exp: 83500, level: 28);
+        sql("update kullanici set rutbe_id=8 where kullanici_id=@p0", id);
+        Motor.kare();
+        rutbe_paneli();
+        komut("exp_sistem exp_yukle");
+        Assert.Equal(29, kullanici("level"));
+        Assert.Equal(8, kullanici("rutbe_id"));
     }
 
     [Fact]

@@ -191,6 +191,11 @@ public class exp_sistem : MonoBehaviour {
         {
 			verilecek_rutbe_id = 8;
 		}
+		// Above this ladder the rank stays as it is (the missions' ladder goes on).
+		else if(level > 28)
+        {
+			verilecek_rutbe_id = rutbe_id;
+		}
 		else
 		{
 			verilecek_rutbe_id = 1;
