@@ -30,8 +30,8 @@ public class EgitimTestleri
         Assert.Equal("3", yazi("dusman_yaz"));
         komut("enter catisma_alani Player");
         Motor.saniye(3);
-        Assert.True(can < 100);
-        Assert.Equal(0, (100 - can) % 15);
+        // Three enemies at 5 each, every 2 s.
+        Assert.Equal(85f, can);
 
         komut("destroy terorist1");
         Motor.kare();

@@ -39,7 +39,7 @@ public class catisma_alani : MonoBehaviour {
 			if(hs.hitPoints!=0)
 			{
 
-				if((int)kac_saniyede_bir!=0)
+				if(kac_saniyede_bir>0)
 				{
 					kac_saniyede_bir -= Time.deltaTime;
 				}

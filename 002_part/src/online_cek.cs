@@ -21,7 +21,7 @@ public class online_cek : MonoBehaviour {
         aktif_cek();
     }
 	void Update () {
-	if((int)kac_saniyede_bir>0){
+	if(kac_saniyede_bir>0){
             kac_saniyede_bir-=Time.deltaTime;
             }else{
             kac_saniyede_bir=ilk_durum;
