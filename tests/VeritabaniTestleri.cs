@@ -163,6 +163,12 @@ public class VeritabaniTestleri
         Assert.Equal(350, kullanici("exp"));
         Assert.Equal(1, (int)sql("select adet from kupon where kupon_kodu=@p0", kod));
         Assert.Equal(1, (int)sql("select count(*) from kupon_gecmisi where kullanici_id=@p0", id));
+
+        // A coupon that gives points only.
+        string puanli = kupon(2, 0);
+        sql("update kupon set verilecek_puan=30 where kupon_kodu=@p0", puanli);
+        Assert.Equal("30 POINTS ADDED.!", kupon_kullan(puanli));
+        Assert.Equal(30, kullanici("puan"));
     }
 
     [Fact]

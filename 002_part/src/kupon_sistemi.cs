@@ -147,6 +147,21 @@ public class kupon_sistemi : MonoBehaviour {
             es.exp_gonder(eklenecek_exp);
 			pv.ShowRewardedAd ();
         }
+        if (eklenecek_puan > 0)
+        {
+            bs.baglanti.Open();
+            try
+            {
+                MySqlCommand puan_komut = new MySqlCommand("UPDATE kullanici SET puan=puan+@puan where kullanici_id=@kullanici_id", bs.baglanti);
+                puan_komut.Parameters.AddWithValue("@puan", eklenecek_puan);
+                puan_komut.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
+                puan_komut.ExecuteNonQuery();
+            }
+            finally
+            {
+                bs.baglanti.Close();
+            }
+        }
     
     }
     void kupon_sayi_dus() {
@@ -211,11 +226,19 @@ public class kupon_sistemi : MonoBehaviour {
                             {
                                 durum_text.text = eklenecek_exp + " EXP EKLENDi.!";
                             }
+                            else
+                            {
+                                durum_text.text = eklenecek_puan + " PUAN EKLENDİ.!";
+                            }
                             durum_text.color = Color.green;
                         }else{
                              if (eklenecek_exp > 0)
                             {
                                 durum_text.text = eklenecek_exp + " EXP ADDENDING.!";
+                            }
+                            else
+                            {
+                                durum_text.text = eklenecek_puan + " POINTS ADDED.!";
                             }
                             durum_text.color = Color.green;
                         }
