@@ -186,6 +186,13 @@ public class MenuTestleri
         Assert.False(acik("internet_yok_panel"));
         Assert.True(acik("codeobject"));
         Assert.True(bul<baglanti_saglayici>("SqlObje").baglanti_saglanti);
+        // Lost and back again later: the panel goes as well.
+        Application.internetReachability = NetworkReachability.NotReachable;
+        Motor.kare();
+        Assert.True(acik("internet_yok_panel"));
+        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        Motor.kare();
+        Assert.False(acik("internet_yok_panel"));
     }
 
     [Fact]

@@ -68,6 +68,10 @@ public class veri_islem_panel_goster_gizle : MonoBehaviour {
         {
             internet_yok_panel.SetActive(true);
         }
+        else
+        {
+            internet_yok_panel.SetActive(false);
+        }
 	}
 
     public void panel_hareket_bt()
