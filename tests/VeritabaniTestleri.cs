@@ -49,6 +49,13 @@ public class VeritabaniTestleri
 
         Assert.False(ornek.komut("quit"));
         Assert.Equal(0, kullanici("online_durumu"));
+
+        // Also when no panel has slid in yet.
+        sahne("anamenu");
+        oyuncu(online: 1);
+        Motor.kare();
+        Assert.False(ornek.komut("quit"));
+        Assert.Equal(0, kullanici("online_durumu"));
     }
 
     [Fact]

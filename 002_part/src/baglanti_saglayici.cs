@@ -64,6 +64,8 @@ public void aktif_et()
 	}
     public void veri_isleri()
     {
+		// Start may not have run yet: another script can call this while the component is off.
+		imei=SystemInfo.deviceUniqueIdentifier;
 		baglanti_komutu = "Server=" + host + ";Database=" + database + ";User=" + user + ";Password=" + password + ";Pooling=";
         baglanti.ConnectionString = baglanti_komutu;
         baglanti = new MySqlConnection(baglanti_komutu);
