@@ -38,6 +38,11 @@ public class baglanti_saglayici : MonoBehaviour
 
 public void aktif_et()
 	{
+		// Started offline, the connection and the registration check haven't run yet.
+		if(baglanti_saglanti==false)
+		{
+			veri_isleri();
+		}
 		if(kullanici_kayitli==false)
 		{
 				komut.Connection=baglanti;
@@ -118,7 +123,11 @@ public void aktif_et()
 
 	void OnApplicationQuit()
 	{
-		online_durumu(0);
+		// Without a connection ever set up (started offline) there is no online status to clear.
+		if(baglanti.ConnectionString!=string.Empty)
+		{
+			online_durumu(0);
+		}
 		Debug.Log("MySQL Bağlantı Kapandı.");
 		baglanti.Close();
 	}
