@@ -209,21 +209,21 @@ public class ana_gorevler : MonoBehaviour {
 		asker_sayisi = GameObject.FindGameObjectsWithTag ("asker").Length+1;
 
 
-		// The enemy counter goes up by one in any frame where the live count differs from the one
-		// stored last frame.
+		// The enemy counter goes up by the number of enemies gone since the last frame; one that
+		// appears is no kill. The allies counter follows the allies left.
 		if (ilk_terorist_sayisi != terorist_sayisi) {
 
-			ilk_terorist_sayisi = terorist_sayisi;
+			vurus += Mathf.Max (0, ilk_terorist_sayisi - terorist_sayisi);
 
-			vurus++;
+			ilk_terorist_sayisi = terorist_sayisi;
 
 		}
 
 		if (ilk_asker_sayisi != asker_sayisi) {
 
-			ilk_asker_sayisi = asker_sayisi;
+			asker_vurus -= ilk_asker_sayisi - asker_sayisi;
 
-			asker_vurus--;
+			ilk_asker_sayisi = asker_sayisi;
 
 		}
 

@@ -105,6 +105,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
+        public static int Max(int a, int b) { return Math.Max(a, b); }
     }
 
     // deltaTime is a fixed frame length times timeScale.
