@@ -252,8 +252,6 @@ public class ana_gorevler : MonoBehaviour {
 			if ((int)verilecek_exp != (int)verilecek_exp_ilk && (int)verilecek_exp_ilk - (int)verilecek_exp >= 7) {
 
 
-				// The ranges are strict on both ends, so exactly 50, 200 or 500 fall to the last
-				// branch at 100/s.
 				if (verilecek_exp_ilk < 50) {
 
 					verilecek_exp += Time.deltaTime * 20f;
@@ -261,21 +259,21 @@ public class ana_gorevler : MonoBehaviour {
 					audio.Play ();
 					audio.pitch = 1.2f;
 
-				} else if (verilecek_exp_ilk > 50 && verilecek_exp_ilk < 200) {
+				} else if (verilecek_exp_ilk >= 50 && verilecek_exp_ilk < 200) {
 
 					verilecek_exp += Time.deltaTime * 40f;
 
 					audio.Play ();
 					audio.pitch = 1.4f;
 
-				} else if (verilecek_exp_ilk > 200 && verilecek_exp_ilk < 500) { 
+				} else if (verilecek_exp_ilk >= 200 && verilecek_exp_ilk < 500) { 
 
 					verilecek_exp += Time.deltaTime * 60f;
 
 					audio.Play ();
 					audio.pitch = 1.4f;
 
-				} else if (verilecek_exp_ilk > 500 && verilecek_exp_ilk < 1000) {
+				} else if (verilecek_exp_ilk >= 500 && verilecek_exp_ilk < 1000) {
 
 					verilecek_exp += Time.deltaTime * 80f;
 

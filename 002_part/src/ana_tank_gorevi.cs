@@ -134,15 +134,15 @@ public class ana_tank_gorevi : MonoBehaviour {
 					verilecek_exp += Time.deltaTime * 20;
 					audio.Play ();
 					audio.pitch = 1.2f;
-				} else if (verilecek_exp_ilk > 50 && verilecek_exp_ilk < 200) {
+				} else if (verilecek_exp_ilk >= 50 && verilecek_exp_ilk < 200) {
 					verilecek_exp += Time.deltaTime * 40;
 					audio.Play ();
 					audio.pitch = 1.4f;
-				} else if (verilecek_exp_ilk > 200 && verilecek_exp_ilk < 500) {
+				} else if (verilecek_exp_ilk >= 200 && verilecek_exp_ilk < 500) {
 					verilecek_exp += Time.deltaTime * 60;
 					audio.Play ();
 					audio.pitch = 1.4f;
-				} else if (verilecek_exp_ilk > 500 && verilecek_exp_ilk < 1000) {
+				} else if (verilecek_exp_ilk >= 500 && verilecek_exp_ilk < 1000) {
 					verilecek_exp += Time.deltaTime * 80;
 					audio.Play ();
 					audio.pitch = 1.4f;
