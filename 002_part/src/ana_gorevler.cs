@@ -256,35 +256,35 @@ public class ana_gorevler : MonoBehaviour {
 
 					verilecek_exp += Time.deltaTime * 20f;
 
-					audio.Play ();
+					if (!audio.isPlaying) audio.Play ();
 					audio.pitch = 1.2f;
 
 				} else if (verilecek_exp_ilk >= 50 && verilecek_exp_ilk < 200) {
 
 					verilecek_exp += Time.deltaTime * 40f;
 
-					audio.Play ();
+					if (!audio.isPlaying) audio.Play ();
 					audio.pitch = 1.4f;
 
 				} else if (verilecek_exp_ilk >= 200 && verilecek_exp_ilk < 500) { 
 
 					verilecek_exp += Time.deltaTime * 60f;
 
-					audio.Play ();
+					if (!audio.isPlaying) audio.Play ();
 					audio.pitch = 1.4f;
 
 				} else if (verilecek_exp_ilk >= 500 && verilecek_exp_ilk < 1000) {
 
 					verilecek_exp += Time.deltaTime * 80f;
 
-					audio.Play ();
+					if (!audio.isPlaying) audio.Play ();
 					audio.pitch = 1.4f;
 
 				} else {
 
 					verilecek_exp += Time.deltaTime * 100f;
 
-					audio.Play ();
+					if (!audio.isPlaying) audio.Play ();
 					audio.pitch = 1.6f;
 
 				}

@@ -132,23 +132,23 @@ public class ana_tank_gorevi : MonoBehaviour {
 			if ((int)verilecek_exp != (int)verilecek_exp_ilk && (int)verilecek_exp_ilk - (int)verilecek_exp >= 7) {
 				if (verilecek_exp_ilk < 50) {
 					verilecek_exp += Time.deltaTime * 20;
-					audio.Play ();
+					if (!audio.isPlaying) audio.Play ();
 					audio.pitch = 1.2f;
 				} else if (verilecek_exp_ilk >= 50 && verilecek_exp_ilk < 200) {
 					verilecek_exp += Time.deltaTime * 40;
-					audio.Play ();
+					if (!audio.isPlaying) audio.Play ();
 					audio.pitch = 1.4f;
 				} else if (verilecek_exp_ilk >= 200 && verilecek_exp_ilk < 500) {
 					verilecek_exp += Time.deltaTime * 60;
-					audio.Play ();
+					if (!audio.isPlaying) audio.Play ();
 					audio.pitch = 1.4f;
 				} else if (verilecek_exp_ilk >= 500 && verilecek_exp_ilk < 1000) {
 					verilecek_exp += Time.deltaTime * 80;
-					audio.Play ();
+					if (!audio.isPlaying) audio.Play ();
 					audio.pitch = 1.4f;
 				} else {
 					verilecek_exp += Time.deltaTime * 100;
-					audio.Play ();
+					if (!audio.isPlaying) audio.Play ();
 					audio.pitch = 1.6f;
 				}
 			} else {
