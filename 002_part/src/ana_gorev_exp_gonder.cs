@@ -124,6 +124,7 @@ public class ana_gorev_exp_gonder : MonoBehaviour {
 				else{
 					audio.PlayOneShot(level_up,1);
 				}
+				ilk_rutbe_id=verilecek_rutbe_id;
 			}
 			gerekli_exp=100*((level+1)*(level+1));
 			exp_farki=gerekli_exp-exp;
