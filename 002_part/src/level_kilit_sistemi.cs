@@ -434,6 +434,9 @@ public class level_kilit_sistemi : MonoBehaviour {
         //minnak gorevleri kontrol///
         if (PlayerPrefs.GetInt("tank_egitim8") != 0 && PlayerPrefs.GetInt("asker_egitim8")!=0)
         {
+            // The arrows follow the page shown, also when the gate has just been opened.
+            gorev_sol_ok.SetActive(gorev_panel_2.activeSelf);
+            gorev_sag_ok.SetActive(!gorev_panel_2.activeSelf);
 
             // Like the training levels, mission 1 always shows its name once the gate is open.
             if (PlayerPrefs.GetInt("gorev1") == 0)
