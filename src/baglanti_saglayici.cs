@@ -78,7 +78,7 @@ public void aktif_et()
         baglanti_saglanti = true;
         Debug.Log("MySql State: " + baglanti.State);
 
-		con_string=string.Empty+baglanti.State;
+		con_string=baglanti.State.ToString();
         baglanti.Close();
 		
 		kullanici_kayit_kontrol();

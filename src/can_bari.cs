@@ -12,7 +12,7 @@ public class can_bari : MonoBehaviour {
 	void Update () {
 		// Shows 0 once the health component is gone, e.g. after the object is destroyed.
 		if (hs != null) {
-			can_yaz.text = "" + (int)hs.hitPoints + "";
+			can_yaz.text = "" + (int)hs.hitPoints;
 		}else{
 			can_yaz.text = "0";
 		}

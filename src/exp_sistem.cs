@@ -69,7 +69,7 @@ public class exp_sistem : MonoBehaviour {
 			MySqlDataReader okuyucu = komut.ExecuteReader();
 			while(okuyucu.Read())
 			{
-				rutbe_aciklama.text = (string) okuyucu["rutbe_adi"].ToString();
+				rutbe_aciklama.text = okuyucu["rutbe_adi"].ToString();
 			}
 		}
 		finally
@@ -138,7 +138,7 @@ public class exp_sistem : MonoBehaviour {
 			gerekli_exp = 100 * ((level + 1) * (level + 1));
 			exp_farki = gerekli_exp - exp;
 			toplam_fark = gerekli_exp - 100 * level * level;
-			exp_bar_image.transform.localScale = new Vector3(1 - (float)exp_farki / (float)toplam_fark, 1, 1);
+			exp_bar_image.transform.localScale = new Vector3(1 - (float)exp_farki / toplam_fark, 1, 1);
 			oran_yaz.text = exp+" / "+gerekli_exp;
 			level_yaz.text = ""+level;
 		}

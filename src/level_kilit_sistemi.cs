@@ -620,8 +620,8 @@ public class level_kilit_sistemi : MonoBehaviour {
         {
             // While missions are gated, both arrows are hidden so the player cannot reach page
             // two. The first four mission labels are reused to spell out a four-word hint.
-            gorev_sol_ok.gameObject.SetActive(false);
-            gorev_sag_ok.gameObject.SetActive(false);
+            gorev_sol_ok.SetActive(false);
+            gorev_sag_ok.SetActive(false);
             if (dilno == 1)
             {
                 // Only indices 0..3 are overwritten. Labels 4..7 keep whatever text they already

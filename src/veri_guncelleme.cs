@@ -150,9 +150,9 @@ public class veri_guncelleme : MonoBehaviour {
                 ulke_id = ((int)oku["ulke_id"]);
                 int kullanici_id = ((int)oku["kullanici_id"]);
                 // inputlara kullanıcının bilgilerini yazar.
-                ad_input.text = string.Empty + ad;
-                soyad_input.text = string.Empty + soyad;
-                yas_input.text = string.Empty + yas;
+                ad_input.text = ad;
+                soyad_input.text = soyad;
+                yas_input.text = yas.ToString();
                 if (PlayerPrefs.GetInt("dil") == 1)
                 {
                     kayit_no.text = "Kayıt Numaranız : " + kullanici_id.ToString();

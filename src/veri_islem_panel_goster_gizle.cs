@@ -29,7 +29,7 @@ public class veri_islem_panel_goster_gizle : MonoBehaviour {
     {
         // Awake runs before any Start, so the announcement component is switched off before it can
         // start work. The code object is then deactivated until it is needed.
-        ds = codeobject.gameObject.GetComponent<duyuru_sayisi>();
+        ds = codeobject.GetComponent<duyuru_sayisi>();
         ds.enabled = false;
         codeobject.SetActive(false);
     }
