@@ -86,7 +86,6 @@ public class lider_getir : MonoBehaviour {
             Destroy(child.gameObject);
         }
         views.Clear();
-        int i = 0;
         foreach (ExampleItemModel model in models)
         {
             if (model == null)
@@ -98,7 +97,6 @@ public class lider_getir : MonoBehaviour {
             var view = IntializeItemView(viewGameObject, model);
 
             views.Add(view);
-            i++;
         }
     }
 
@@ -165,8 +163,7 @@ public class lider_getir : MonoBehaviour {
             while (oku.Read())
             {
                 results[i] = new ExampleItemModel();
-                namee = oku["ad"].ToString();
-                if (namee != string.Empty)
+                if (oku["ad"].ToString() != string.Empty)
                 {
                     results[i].title = oku["ad"].ToString() + " " + oku["soyad"].ToString();
                 }
@@ -181,10 +178,9 @@ public class lider_getir : MonoBehaviour {
                         results[i].title = "No Name";
                     }
                 }
-				rutbe_id = ((int)oku["rutbe_id"]);
                 results[i].point = "EXP : " + oku["exp"].ToString();
-                results[i].iconIndex = 9 + (i-9);
-                results[i].rutbe_index = rutbe_id;
+                results[i].iconIndex = i;
+                results[i].rutbe_index = (int)oku["rutbe_id"];
                 i++;
             }
         }
@@ -196,8 +192,4 @@ public class lider_getir : MonoBehaviour {
         veri_yukleniyor = false;
 		StartCoroutine ("scroll_duzelt");
     }
-
-	private string namee;
-  private int rutbe_id;
-
 }
