@@ -90,10 +90,10 @@ public class ana_gorev_exp_gonder : MonoBehaviour {
 			exp+=gelen_exp;
 			bs.baglanti.Open();
 			try{
-				MySqlCommand komut = new MySqlCommand("UPDATE kullanici SET exp=@exp where kullanici_id=@kullanici_id",bs.baglanti);
-				komut.Parameters.AddWithValue("@exp",exp);
-				komut.Parameters.AddWithValue("@kullanici_id",bs.kullanici_id);
-				komut.ExecuteNonQuery();
+				MySqlCommand exp_komutu = new MySqlCommand("UPDATE kullanici SET exp=@exp where kullanici_id=@kullanici_id",bs.baglanti);
+				exp_komutu.Parameters.AddWithValue("@exp",exp);
+				exp_komutu.Parameters.AddWithValue("@kullanici_id",bs.kullanici_id);
+				exp_komutu.ExecuteNonQuery();
 			}
 			finally{
 				bs.baglanti.Close();
@@ -104,10 +104,10 @@ public class ana_gorev_exp_gonder : MonoBehaviour {
 				level=curlevel;
 				bs.baglanti.Open();
 				try{
-					MySqlCommand komut2 = new MySqlCommand("UPDATE kullanici SET level=@level where kullanici_id=@kullanici_id",bs.baglanti);
-					komut2.Parameters.AddWithValue("@level",level);
-					komut2.Parameters.AddWithValue("@kullanici_id",bs.kullanici_id);
-					komut2.ExecuteNonQuery();
+					MySqlCommand level_komutu = new MySqlCommand("UPDATE kullanici SET level=@level where kullanici_id=@kullanici_id",bs.baglanti);
+					level_komutu.Parameters.AddWithValue("@level",level);
+					level_komutu.Parameters.AddWithValue("@kullanici_id",bs.kullanici_id);
+					level_komutu.ExecuteNonQuery();
 				}
 				finally{
 					bs.baglanti.Close();
@@ -215,10 +215,10 @@ public class ana_gorev_exp_gonder : MonoBehaviour {
 
 		bs.baglanti.Open();
 		try{
-			MySqlCommand komut2 = new MySqlCommand("UPDATE kullanici SET rutbe_id=@rutbe_id where kullanici_id=@kullanici_id",bs.baglanti);
-			komut2.Parameters.AddWithValue("@rutbe_id",verilecek_rutbe_id);
-			komut2.Parameters.AddWithValue("@kullanici_id",bs.kullanici_id);
-			komut2.ExecuteNonQuery();
+			MySqlCommand rutbe_komutu = new MySqlCommand("UPDATE kullanici SET rutbe_id=@rutbe_id where kullanici_id=@kullanici_id",bs.baglanti);
+			rutbe_komutu.Parameters.AddWithValue("@rutbe_id",verilecek_rutbe_id);
+			rutbe_komutu.Parameters.AddWithValue("@kullanici_id",bs.kullanici_id);
+			rutbe_komutu.ExecuteNonQuery();
 		}
 		finally{
 			bs.baglanti.Close();

@@ -101,10 +101,10 @@ public class exp_sistem : MonoBehaviour {
 			bs.baglanti.Open();
 			try
 			{
-				MySqlCommand komutn = new MySqlCommand("UPDATE kullanici SET exp=@exp where kullanici_id=@kullanici_id",bs.baglanti);
-				komutn.Parameters.AddWithValue("@exp", exp);
-				komutn.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
-				komutn.ExecuteNonQuery();
+				MySqlCommand exp_komutu = new MySqlCommand("UPDATE kullanici SET exp=@exp where kullanici_id=@kullanici_id",bs.baglanti);
+				exp_komutu.Parameters.AddWithValue("@exp", exp);
+				exp_komutu.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
+				exp_komutu.ExecuteNonQuery();
 			}
 			finally
 			{
@@ -119,10 +119,10 @@ public class exp_sistem : MonoBehaviour {
 					bs.baglanti.Open();
 				try
 				{
-					MySqlCommand komutn1 = new MySqlCommand("UPDATE kullanici SET level=@level where kullanici_id=@kullanici_id",bs.baglanti);
-					komutn1.Parameters.AddWithValue("@level", level);
-					komutn1.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
-					komutn1.ExecuteNonQuery();
+					MySqlCommand level_komutu = new MySqlCommand("UPDATE kullanici SET level=@level where kullanici_id=@kullanici_id",bs.baglanti);
+					level_komutu.Parameters.AddWithValue("@level", level);
+					level_komutu.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
+					level_komutu.ExecuteNonQuery();
 				}
 				finally
 				{
@@ -204,10 +204,10 @@ public class exp_sistem : MonoBehaviour {
 		bs.baglanti.Open();
 		try
 		{
-			MySqlCommand komutn1 = new MySqlCommand("UPDATE kullanici SET rutbe_id=@rutbe_id where kullanici_id=@kullanici_id",bs.baglanti);
-				komutn1.Parameters.AddWithValue("@rutbe_id", verilecek_rutbe_id);
-				komutn1.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
-				komutn1.ExecuteNonQuery();
+			MySqlCommand rutbe_komutu = new MySqlCommand("UPDATE kullanici SET rutbe_id=@rutbe_id where kullanici_id=@kullanici_id",bs.baglanti);
+				rutbe_komutu.Parameters.AddWithValue("@rutbe_id", verilecek_rutbe_id);
+				rutbe_komutu.Parameters.AddWithValue("@kullanici_id", bs.kullanici_id);
+				rutbe_komutu.ExecuteNonQuery();
 		}
 		finally
 		{
