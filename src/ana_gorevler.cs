@@ -77,12 +77,12 @@ public class ana_gorevler : MonoBehaviour {
 
 	public Button baglanti_yeniden_dene_bt;
 
+	int onceki_terorist_sayisi;
 	int ilk_terorist_sayisi;
-	int ilk_terorist_sayisi1;
 	int vurus;
 
+	int onceki_asker_sayisi;
 	int ilk_asker_sayisi;
-	int ilk_asker_sayisi1;
 	int asker_vurus;
 
 	GameObject telsiz_sesi;
@@ -94,13 +94,13 @@ public class ana_gorevler : MonoBehaviour {
 
 	Button exp_kapat;
 
-	float zaman1;
-	int sayac2;
+	float zaman;
+	int sayac;
 
 	public bool internet_yokken;
 	public bool baglanti_saglanmayinca;
 
-	int ic_sayac3;
+	int ic_sayac;
 
 	bool kayit_yok;
 
@@ -133,20 +133,20 @@ public class ana_gorevler : MonoBehaviour {
 		exp_panel.SetActive (false);
 		baglanti_yeniden_dene_bt.gameObject.SetActive (false);
 
-		 // The starting counts are stored twice. The first copy follows the live count, and the
-		 // second stays fixed as the denominator shown in the HUD.
-		 ilk_terorist_sayisi = GameObject.FindGameObjectsWithTag ("terorist").Length;
-		 ilk_terorist_sayisi1= GameObject.FindGameObjectsWithTag ("terorist").Length;
+		 // The starting counts are stored twice. The onceki_ copy follows the live count, and the
+		 // ilk_ copy stays fixed as the denominator shown in the HUD.
+		 onceki_terorist_sayisi = GameObject.FindGameObjectsWithTag ("terorist").Length;
+		 ilk_terorist_sayisi= GameObject.FindGameObjectsWithTag ("terorist").Length;
 
-		// One is added on top of the tagged "asker" objects. Line 202 adds the same one, so the
-		// two counts stay comparable.
-		ilk_asker_sayisi = GameObject.FindGameObjectsWithTag ("asker").Length+1;
-		ilk_asker_sayisi1 = GameObject.FindGameObjectsWithTag ("asker").Length + 1;
+		// One is added on top of the tagged "asker" objects. Update adds the same one to
+		// asker_sayisi, so the two counts stay comparable.
+		onceki_asker_sayisi = GameObject.FindGameObjectsWithTag ("asker").Length+1;
+		ilk_asker_sayisi = GameObject.FindGameObjectsWithTag ("asker").Length + 1;
 
 		telsiz_sesi = GameObject.Find ("telsiz_sesi");
 
 		// The allies counter starts full and goes down from here.
-		asker_vurus = ilk_asker_sayisi1;
+		asker_vurus = ilk_asker_sayisi;
 
 		audio = gameObject.AddComponent<AudioSource>();
 		audio.clip = exp_say;
@@ -183,8 +183,8 @@ public class ana_gorevler : MonoBehaviour {
 
 		if (PlayerPrefs.GetInt ("dil") == 1) {
 
-			dusman_yaz.text = "" + vurus + "/" + ilk_terorist_sayisi1;
-			asker_yaz.text = "" + asker_vurus + "/" + ilk_asker_sayisi1;
+			dusman_yaz.text = "" + vurus + "/" + ilk_terorist_sayisi;
+			asker_yaz.text = "" + asker_vurus + "/" + ilk_asker_sayisi;
 
 			oyun_bitti_txt.text="OYUN BİTTİ";
 			yeniden_bt_text.text="YENİDEN";
@@ -194,8 +194,8 @@ public class ana_gorevler : MonoBehaviour {
 
 		} else {
 
-			dusman_yaz.text = "" + vurus + "/" + ilk_terorist_sayisi1;
-			asker_yaz.text = "" + asker_vurus + "/" + ilk_asker_sayisi1;
+			dusman_yaz.text = "" + vurus + "/" + ilk_terorist_sayisi;
+			asker_yaz.text = "" + asker_vurus + "/" + ilk_asker_sayisi;
 
 
 			oyun_bitti_txt.text="GAME OVER";
@@ -211,19 +211,19 @@ public class ana_gorevler : MonoBehaviour {
 
 		// The enemy counter goes up by the number of enemies gone since the last frame; one that
 		// appears is no kill. The allies counter follows the allies left.
-		if (ilk_terorist_sayisi != terorist_sayisi) {
+		if (onceki_terorist_sayisi != terorist_sayisi) {
 
-			vurus += Mathf.Max (0, ilk_terorist_sayisi - terorist_sayisi);
+			vurus += Mathf.Max (0, onceki_terorist_sayisi - terorist_sayisi);
 
-			ilk_terorist_sayisi = terorist_sayisi;
+			onceki_terorist_sayisi = terorist_sayisi;
 
 		}
 
-		if (ilk_asker_sayisi != asker_sayisi) {
+		if (onceki_asker_sayisi != asker_sayisi) {
 
-			asker_vurus -= ilk_asker_sayisi - asker_sayisi;
+			asker_vurus -= onceki_asker_sayisi - asker_sayisi;
 
-			ilk_asker_sayisi = asker_sayisi;
+			onceki_asker_sayisi = asker_sayisi;
 
 		}
 
@@ -292,16 +292,16 @@ public class ana_gorevler : MonoBehaviour {
 			} else {
 
 				verilecek_exp += Time.deltaTime;
-				zaman1 += Time.deltaTime;
+				zaman += Time.deltaTime;
 
 				// In the slow phase, the tick sound is restarted only in even whole seconds.
-				// sayac2 alternates each frame so it does not restart every frame.
-				if ((int)zaman1 % 2 == 0 && saymaya_basla && sayac2 == 0) {
+				// sayac alternates each frame so it does not restart every frame.
+				if ((int)zaman % 2 == 0 && saymaya_basla && sayac == 0) {
 					audio.pitch = 1.0f;
 					audio.Play ();
-					sayac2 = 1;
+					sayac = 1;
 				} else {
-					sayac2 = 0;
+					sayac = 0;
 				}
 			}
 
@@ -402,11 +402,11 @@ public class ana_gorevler : MonoBehaviour {
 
 			} else {
 
-				// ic_sayac3 makes aktif_et run once per registration prompt. The success handler
+				// ic_sayac makes aktif_et run once per registration prompt. The success handler
 				// resets it to 0 each time it shows that prompt.
-				if (ic_sayac3 == 0) {	
+				if (ic_sayac == 0) {	
 					baglanti_saglayici.aktif_et ();
-					ic_sayac3 = 1;
+					ic_sayac = 1;
 				}
 
 				if (baglanti_saglayici.kullanici_kayitli==false) {
@@ -503,7 +503,7 @@ public class ana_gorevler : MonoBehaviour {
 
 				yeniden_baglan_text.text = "REGISTER";
 			}
-			ic_sayac3 = 0;
+			ic_sayac = 0;
 			baglanti_yeniden_dene_bt.gameObject.SetActive (true);
 			yeniden_bt.gameObject.SetActive (false);
 			sonraki_bt.gameObject.SetActive (false);

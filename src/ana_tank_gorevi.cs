@@ -44,11 +44,11 @@ public class ana_tank_gorevi : MonoBehaviour {
 	void Start () {
 		hud_obje = GameObject.Find("HudSystem");
 		hud_manager = GameObject.Find("HudSystem").GetComponent<bl_HudManager>();
-		con = GameObject.Find ("MainGunGroup").GetComponent<RTCTankGunController>();
+		tank_silahi = GameObject.Find ("MainGunGroup").GetComponent<RTCTankGunController>();
 		verilecek_exp_ilk = verilecek_exp;
 		exp_panel.SetActive(false);
 		baglanti_yeniden_dene_bt.gameObject.SetActive(false);
-		ilk_hedef_sayisi1 = tmk.Length;
+		ilk_hedef_sayisi = tmk.Length;
 		toplam_hedef = tmk.Length;
 		telsiz_sesi = GameObject.Find("telsiz_sesi");
 		audio = gameObject.AddComponent<AudioSource>();
@@ -58,7 +58,7 @@ public class ana_tank_gorevi : MonoBehaviour {
 	}
 		
 	int toplam_hedef;
-	int ilk_hedef_sayisi1;
+	int ilk_hedef_sayisi;
 	private int vurus;
 	public AudioClip exp_say;
 	GameObject telsiz_sesi;
@@ -72,17 +72,17 @@ public class ana_tank_gorevi : MonoBehaviour {
 		
 
 		sure_yaz.text = "" + (int)gorev_suresi;
-		mermi_yaz.text = "" + con.ammo;
+		mermi_yaz.text = "" + tank_silahi.ammo;
 
 		if (PlayerPrefs.GetInt ("dil") == 1) {
-			hedef_yaz_text.text = "" + vurus + "/" + ilk_hedef_sayisi1;
+			hedef_yaz_text.text = "" + vurus + "/" + ilk_hedef_sayisi;
 
 			oyun_bitti_txt.text = "OYUN BİTTİ";
 			yeniden_bt_text.text = "YENİDEN";
 			anamenu_bt_text.text = "ANAMENÜ";
 			sonraki_bt_text.text = "SONRAKİ";
 		} else {
-			hedef_yaz_text.text = "" + vurus + "/" + ilk_hedef_sayisi1;
+			hedef_yaz_text.text = "" + vurus + "/" + ilk_hedef_sayisi;
 
 			oyun_bitti_txt.text = "GAME OVER";
 			yeniden_bt_text.text = "AGAIN";
@@ -153,15 +153,15 @@ public class ana_tank_gorevi : MonoBehaviour {
 				}
 			} else {
 				verilecek_exp += Time.deltaTime;
-				zaman1 += Time.deltaTime;
-				// sayac2 flips every frame, so the tick can play at most every other frame during
+				zaman += Time.deltaTime;
+				// sayac flips every frame, so the tick can play at most every other frame during
 				// even seconds.
-				if ((int)zaman1 % 2 == 0 && saymaya_basla && sayac2 == 0) {
+				if ((int)zaman % 2 == 0 && saymaya_basla && sayac == 0) {
 					audio.pitch = 1;
 					audio.Play ();
-					sayac2 = 1;
+					sayac = 1;
 				} else {
-					sayac2 = 0;
+					sayac = 0;
 				}
 			}
 			// The points are sent once, when the displayed whole value reaches or passes the
@@ -188,8 +188,8 @@ public class ana_tank_gorevi : MonoBehaviour {
 			}
 		}
 	}
-	private float zaman1;
-	int sayac2;
+	private float zaman;
+	int sayac;
 	Button exp_kapat;
 	public void exp_panel_kapat(){
 		exp_panel.SetActive(false);
@@ -215,11 +215,11 @@ public class ana_tank_gorevi : MonoBehaviour {
 				baglanti_saglayici.enabled = true;
 				anagorev_exp.enabled = true;
 			} else {
-				// ic_sayac3 makes aktif_et run once per registration prompt; the unregistered
+				// ic_sayac makes aktif_et run once per registration prompt; the unregistered
 				// branch of the result check resets it to 0.
-				if (ic_sayac3 == 0) {
+				if (ic_sayac == 0) {
 					baglanti_saglayici.aktif_et ();
-					ic_sayac3 = 1;
+					ic_sayac = 1;
 				}
 
 				if (!baglanti_saglayici.kullanici_kayitli) {
@@ -248,7 +248,7 @@ public class ana_tank_gorevi : MonoBehaviour {
 	private bool sureyi_durdur;
 	public bool internet_yokken;
 	public bool baglanti_saglanmayinca;
-	int ic_sayac3;
+	int ic_sayac;
 	private bool kayit_yok;
 	/// <summary>
 	/// Chooses one of four outcomes in priority order: no internet, no server connection, user not
@@ -295,7 +295,7 @@ public class ana_tank_gorevi : MonoBehaviour {
 				hata_text.text = "NO YOU ARE RECORDING TO THE NUMBER RATS SYSTEM. PLEASE REGISTER!";
 				yeniden_baglan_text.text = "REGISTER";
 			}
-			ic_sayac3 = 0;
+			ic_sayac = 0;
 			baglanti_yeniden_dene_bt.gameObject.SetActive(true);
 			yeniden_bt.gameObject.SetActive(false);
 			sonraki_bt.gameObject.SetActive(false);
@@ -398,7 +398,7 @@ public class ana_tank_gorevi : MonoBehaviour {
 
 		}else{
 			Debug.Log ("Hedef Bitti");
-			vurus = ilk_hedef_sayisi1;
+			vurus = ilk_hedef_sayisi;
 			toplam_hedef = 0;
 		}
 	}
@@ -440,7 +440,7 @@ public class ana_tank_gorevi : MonoBehaviour {
 			sc.LoadLevel ("anamenu");
 		}
 	}
-	RTCTankGunController con;
+	RTCTankGunController tank_silahi;
 	/// <summary>
 	/// Unlocks the mission after the current one. gorev10 has no successor, so nothing is written
 	/// for it.
