@@ -8,7 +8,7 @@ public class baglanti_saglayici : MonoBehaviour
 {
 	// Inspector settings; a scene points them at its server.
 	public string host = "203.0.113.10", database = "kara_harekati", user = "root", password = "YOUR_DB_PASSWORD";
-    string baglanti_komutu;
+    string baglanti_cumlesi;
 
     public bool internet_durumu;
     public bool baglanti_saglanti;
@@ -71,9 +71,9 @@ public void aktif_et()
     {
 		// Start may not have run yet: another script can call this while the component is off.
 		imei=SystemInfo.deviceUniqueIdentifier;
-		baglanti_komutu = "Server=" + host + ";Database=" + database + ";User=" + user + ";Password=" + password + ";Pooling=";
-        baglanti.ConnectionString = baglanti_komutu;
-        baglanti = new MySqlConnection(baglanti_komutu);
+		baglanti_cumlesi = "Server=" + host + ";Database=" + database + ";User=" + user + ";Password=" + password + ";Pooling=";
+        baglanti.ConnectionString = baglanti_cumlesi;
+        baglanti = new MySqlConnection(baglanti_cumlesi);
         baglanti.Open();
         baglanti_saglanti = true;
         Debug.Log("MySql State: " + baglanti.State);

@@ -12,10 +12,10 @@ public class online_cek : MonoBehaviour {
     float ilk_durum;
     void Start () {
         ilk_durum = kac_saniyede_bir;
-        StartCoroutine("deneme");
+        StartCoroutine("bes_saniye_sonra_cek");
 	}
     
-    IEnumerator deneme()
+    IEnumerator bes_saniye_sonra_cek()
     {
         yield return new WaitForSeconds(5);
         aktif_cek();
@@ -25,7 +25,7 @@ public class online_cek : MonoBehaviour {
             kac_saniyede_bir-=Time.deltaTime;
             }else{
             kac_saniyede_bir=ilk_durum;
-            StartCoroutine("deneme");
+            StartCoroutine("bes_saniye_sonra_cek");
             }
 	}
    public void aktif_cek()

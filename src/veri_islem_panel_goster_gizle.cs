@@ -17,10 +17,10 @@ public class veri_islem_panel_goster_gizle : MonoBehaviour {
     private duyuru_sayisi ds;
 
     /// <summary>
-    /// ic_Sayac1 == 1 means the panel was opened while offline and the data work is still pending.
+    /// ic_sayac == 1 means the panel was opened while offline and the data work is still pending.
     /// Update moves it to 2 once it has run, so the work runs only once.
     /// </summary>
-    private int ic_Sayac1;
+    private int ic_sayac;
 
     private bool internet_durumu;
     public GameObject internet_yok_panel;
@@ -53,9 +53,9 @@ public class veri_islem_panel_goster_gizle : MonoBehaviour {
         // Reachability is checked every frame. It only reports whether a network route exists, not
         // whether the server can actually be reached.
         internet_kontrol();
-	    if(ic_Sayac1==1 && internet_durumu)
+	    if(ic_sayac==1 && internet_durumu)
         {
-            ic_Sayac1 = 2;
+            ic_sayac = 2;
             ds.enabled = true;
             codeobject.SetActive(true);
             bs.enabled = true;
@@ -105,7 +105,7 @@ public class veri_islem_panel_goster_gizle : MonoBehaviour {
         }
         else
         {
-            ic_Sayac1 = 1;
+            ic_sayac = 1;
             internet_yok_panel.SetActive(true);
         }
         // Opening the data panel closes every main-menu panel and clears its open flag, so only
