@@ -51,10 +51,10 @@ public class lider_getir : MonoBehaviour {
 	void Start () {
         
         panel_aktif = false;
-		toplam_duyuru_getir ();
+		toplam_oyuncu_getir ();
     }
 
-    void toplam_duyuru_getir() {
+    void toplam_oyuncu_getir() {
         MySqlCommand komut = new MySqlCommand("select count(*)  from kullanici order by exp desc limit 10", bs.baglanti);
         bs.baglanti.Open();
         try
